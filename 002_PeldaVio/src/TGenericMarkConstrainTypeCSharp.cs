@@ -1,0 +1,11 @@
+/// <summary>
+/// Same order as the first five laser-code constraints.
+/// </summary>
+public enum TGenericMarkConstrainTypeCSharp
+{
+    eCenterConstrain,
+    eCircleConstrain,
+    eTopDownLineConstrain,
+    eLeftRightLineConstrain,
+    eCenterRectConstrain
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// Gives edge-based or contour-based point extraction.
+/// </summary>
+public enum TGetPtsMetholdCSharp
+{
+    eMethold_Edge,
+    eMethold_Contour
+}

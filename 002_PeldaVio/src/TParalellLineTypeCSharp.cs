@@ -1,0 +1,8 @@
+/// <summary>
+/// Two orientation choices for parallel lines.
+/// </summary>
+public enum TParalellLineTypeCSharp
+{
+    eLevelLines,
+    eHorizonLines
+}

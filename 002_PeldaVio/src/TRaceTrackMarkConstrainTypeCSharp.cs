@@ -1,0 +1,7 @@
+/// <summary>
+/// Holds only one constraint at present.
+/// </summary>
+public enum TRaceTrackMarkConstrainTypeCSharp
+{
+    eRaceTrackCenterConstrain
+}

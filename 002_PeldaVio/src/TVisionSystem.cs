@@ -1,0 +1,236 @@
+using System;
+using System.Runtime.ConstrainedExecution;
+using System.Runtime.InteropServices;
+
+/// <summary>
+/// Wraps the native vision server, client replies and camera device manager. Camera calls are
+/// skipped until isInitedSuccess is set and the device slot is non-zero.
+/// </summary>
+public class TVisionSystem : IDisposable
+{
+    private int cameraType;
+    private bool isInitedSuccess;
+    private int camCout;
+
+    public TVisionSystem()
+    {
+        this.isInitedSuccess = false;
+    }
+
+    public unsafe void startVisonServer()
+    {
+        // VisionServer() is passed in as the instance, so the native server object must exist
+        // before this is called.
+        Module1.server_start_vision(Module1.VisionServer());
+    }
+
+    public unsafe void replyGetModelDone(int aId)
+    {
+        // Replies all go through the object returned by VisionClient(); these methods do no state
+        // checks of their own.
+        Module1.client_reply_get_model(Module1.VisionClient(), aId);
+    }
+
+    public unsafe void replyMouseLocateCoordinate(int aCameraIdx, int aX, int aY)
+    {
+        Module1.client_reply_mouse_locate_coordinate(Module1.VisionClient(), aCameraIdx, aX, aY);
+    }
+
+    public unsafe void replyEditModelDone([MarshalAs(UnmanagedType.U1)] bool aRes)
+    {
+        Module1.client_reply_edit_model_done(Module1.VisionClient(), aRes);
+    }
+
+    public unsafe void replyEditModelStatu(int aStatu)
+    {
+        Module1.client_reply_edit_model_statu(Module1.VisionClient(), aStatu);
+    }
+
+    public unsafe void replyMouseLocateStatus(int aStatu)
+    {
+        Module1.client_reply_mouse_locate_status(Module1.VisionClient(), aStatu);
+    }
+
+    public unsafe void replyManualDetectRes([MarshalAs(UnmanagedType.U1)] bool aRes, double aX, double aY, double aAngle, int aCameraIdx)
+    {
+        Module1.client_reply_manual_detect_res(Module1.VisionClient(), aRes, aX, aY, aAngle, aCameraIdx);
+    }
+
+    public unsafe void replyCameraStatus([MarshalAs(UnmanagedType.U1)] bool aCameraStatus)
+    {
+        Module1.client_reply_camera_status(Module1.VisionClient(), aCameraStatus);
+    }
+
+    public unsafe void destroyCamDevice()
+    {
+        // Clearing the device manager leaves the slots unusable, so isInitedSuccess is reset to
+        // stop later camera calls from reaching it.
+        Module1.camDeviceManager_clear(Module1.CamDeviceManager());
+        this.isInitedSuccess = false;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    public unsafe bool getCameraStatus(int aCamIdx)
+    {
+        // Returns false rather than reading the device table before initialisation has succeeded.
+        if (!this.isInitedSuccess)
+        {
+            return false;
+        }
+        // The device manager is read as an array of 4-byte handles indexed by camera; for aCamIdx
+        // 2 the slot is at byte offset 8. aCamIdx is not range-checked.
+        if (*((int*) ((void*) ((long) Module1.CamDeviceManager() + ((long) aCamIdx) * (long) 4))) == 0)
+        {
+            return false;
+        }
+        bool flag = Module1.camDevice_is_cam_connected(*((int*) ((void*) ((long) Module1.CamDeviceManager() + ((long) aCamIdx) * (long) 4))));
+        // Keeps this object alive until the native call returns, so finalisation cannot run
+        // part-way through.
+        GC.KeepAlive(this);
+        return flag;
+    }
+
+    public unsafe void openCamera(int aCamIdx)
+    {
+        if (this.isInitedSuccess && *((int*) ((void*) ((long) Module1.CamDeviceManager() + ((long) aCamIdx) * (long) 4))) != 0)
+        {
+            // Open and reconnect pass the stored cameraType, which is never set in this class and
+            // so keeps its default of 0.
+            Module1.camDevice_open_camera(*((int*) ((void*) ((long) Module1.CamDeviceManager() + ((long) aCamIdx) * (long) 4))), this.cameraType, false);
+        }
+    }
+
+    public unsafe void closeCamera(int aCamIdx)
+    {
+        if (this.isInitedSuccess && *((int*) ((void*) ((long) Module1.CamDeviceManager() + ((long) aCamIdx) * (long) 4))) != 0)
+        {
+            Module1.camDevice_close_camera(*((int*) ((void*) ((long) Module1.CamDeviceManager() + ((long) aCamIdx) * (long) 4))), false);
+        }
+    }
+
+    public unsafe void reConnectCamra(int aCamIdx)
+    {
+        if (this.isInitedSuccess && *((int*) ((void*) ((long) Module1.CamDeviceManager() + ((long) aCamIdx) * (long) 4))) != 0)
+        {
+            Module1.camDevice_reconnect_camra(*((int*) ((void*) ((long) Module1.CamDeviceManager() + ((long) aCamIdx) * (long) 4))), this.cameraType, false);
+        }
+    }
+
+    public unsafe void setGain(int aVal, int aCamIdx)
+    {
+        if (this.isInitedSuccess && *((int*) ((void*) ((long) Module1.CamDeviceManager() + ((long) aCamIdx) * (long) 4))) != 0)
+        {
+            // Gain, exposure, gamma and absolute exposure pass true as the last argument, while
+            // open, close and reconnect pass false.
+            Module1.camDevice_set_gain(*((int*) ((void*) ((long) Module1.CamDeviceManager() + ((long) aCamIdx) * (long) 4))), aVal, true);
+        }
+    }
+
+    public unsafe void setExposureTime(int aVal, int aCamIdx)
+    {
+        if (this.isInitedSuccess && *((int*) ((void*) ((long) Module1.CamDeviceManager() + ((long) aCamIdx) * (long) 4))) != 0)
+        {
+            Module1.camDevice_set_exposure_time(*((int*) ((void*) ((long) Module1.CamDeviceManager() + ((long) aCamIdx) * (long) 4))), aVal, true);
+        }
+    }
+
+    public unsafe void setGamma(int aVal, int aCamIdx)
+    {
+        if (this.isInitedSuccess && *((int*) ((void*) ((long) Module1.CamDeviceManager() + ((long) aCamIdx) * (long) 4))) != 0)
+        {
+            Module1.camDevice_set_gamma(*((int*) ((void*) ((long) Module1.CamDeviceManager() + ((long) aCamIdx) * (long) 4))), aVal, true);
+        }
+    }
+
+    public unsafe void setAbsExposureTime(int aVal, int aCamIdx)
+    {
+        if (this.isInitedSuccess && *((int*) ((void*) ((long) Module1.CamDeviceManager() + ((long) aCamIdx) * (long) 4))) != 0)
+        {
+            Module1.camDevice_set_absolute_exposure_time(*((int*) ((void*) ((long) Module1.CamDeviceManager() + ((long) aCamIdx) * (long) 4))), aVal, true);
+        }
+    }
+
+    public unsafe void setRotation(int aAngle, int aCamIdx)
+    {
+        if (this.isInitedSuccess && *((int*) ((void*) ((long) Module1.CamDeviceManager() + ((long) aCamIdx) * (long) 4))) != 0)
+        {
+            Module1.camDevice_set_rotation(*((int*) ((void*) ((long) Module1.CamDeviceManager() + ((long) aCamIdx) * (long) 4))), aAngle);
+        }
+    }
+
+    public unsafe void setFlip([MarshalAs(UnmanagedType.U1)] bool aNeedFlip, int aCamIdx)
+    {
+        if (this.isInitedSuccess && *((int*) ((void*) ((long) Module1.CamDeviceManager() + ((long) aCamIdx) * (long) 4))) != 0)
+        {
+            Module1.camDevice_set_flip(*((int*) ((void*) ((long) Module1.CamDeviceManager() + ((long) aCamIdx) * (long) 4))), aNeedFlip);
+        }
+    }
+
+    public unsafe void setGetImgEnable([MarshalAs(UnmanagedType.U1)] bool needGetImg, int aCamIdx)
+    {
+        if (this.isInitedSuccess && *((int*) ((void*) ((long) Module1.CamDeviceManager() + ((long) aCamIdx) * (long) 4))) != 0)
+        {
+            Module1.camDevice_set_get_img_enable(*((int*) ((void*) ((long) Module1.CamDeviceManager() + ((long) aCamIdx) * (long) 4))), needGetImg);
+        }
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    public unsafe bool getGetImgEnable(int aCamIdx)
+    {
+        // Unlike the other getters, this one does not check isInitedSuccess and reads the device
+        // slot directly.
+        if (*((int*) ((void*) ((long) Module1.CamDeviceManager() + ((long) aCamIdx) * (long) 4))) == 0)
+        {
+            return false;
+        }
+        bool flag = Module1.camDevice_get_get_img_enable(*((int*) ((void*) ((long) Module1.CamDeviceManager() + ((long) aCamIdx) * (long) 4))));
+        GC.KeepAlive(this);
+        return flag;
+    }
+
+    public unsafe void setImgFps(int aTargetFps, int aCamIdx)
+    {
+        if (this.isInitedSuccess && *((int*) ((void*) ((long) Module1.CamDeviceManager() + ((long) aCamIdx) * (long) 4))) != 0)
+        {
+            Module1.camDevice_set_img_fps(*((int*) ((void*) ((long) Module1.CamDeviceManager() + ((long) aCamIdx) * (long) 4))), aTargetFps);
+        }
+    }
+
+    public unsafe int getActualImgFps(int aCamIdx)
+    {
+        if (!this.isInitedSuccess)
+        {
+            return 0;
+        }
+        if (*((int*) ((void*) ((long) Module1.CamDeviceManager() + ((long) aCamIdx) * (long) 4))) == 0)
+        {
+            return 0;
+        }
+        // The native fps value is truncated to int, and 0 is returned when the system is not
+        // initialised or the device is missing.
+        int num = (int) Module1.camDevice_get_actual_img_fps(*((int*) ((void*) ((long) Module1.CamDeviceManager() + ((long) aCamIdx) * (long) 4))));
+        GC.KeepAlive(this);
+        return num;
+    }
+
+    public unsafe void setLowPixelScale(int aLowPixelScale, int aCamIdx, [MarshalAs(UnmanagedType.U1)] bool aIsAutoLowPixel)
+    {
+        if (this.isInitedSuccess && *((int*) ((void*) ((long) Module1.CamDeviceManager() + ((long) aCamIdx) * (long) 4))) != 0)
+        {
+            // The auto flag is stored one byte per camera starting at VisionServer() plus 696; for
+            // camera 3 it is written at byte 699.
+            Module1.camDevice_set_low_pixel_scale(*((int*) ((void*) ((long) Module1.CamDeviceManager() + ((long) aCamIdx) * (long) 4))), aLowPixelScale);
+            *((bool*) ((void*) ((long) aCamIdx + ((long) Module1.VisionServer()) + (long) 696))) = aIsAutoLowPixel;
+        }
+    }
+
+    protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+    {
+    }
+
+    public void Dispose()
+    {
+        Dispose(true);
+        GC.SuppressFinalize(this);
+    }
+}
