@@ -478,7 +478,7 @@ namespace CyvoZo
                 }
                 catch(Exception ex)
                 {
-                    fenratra.appShowMessage(ex.Message);
+                    bcs.appShowMessage(ex.Message);
                 }
             }
         }
@@ -676,7 +676,7 @@ namespace CyvoZo
         /// </summary>
         public void GetRectROI()
         {
-            fenratra.appShowMessage(LanguageString.getRectROIStr[(int)_languageType]);
+            bcs.appShowMessage(LanguageString.getRectROIStr[(int)_languageType]);
             _isOpenROI = true;
             roiRectangle.LineVisible = _isOpenROI;
             roiRectangle.Size = new System.Drawing.Size(0, 0);
@@ -693,7 +693,7 @@ namespace CyvoZo
         /// </summary>
         public void ModifyIrregularROI()
         {
-            fenratra.appShowMessage(LanguageString.modifyIrregularROIStr[(int)_languageType]);
+            bcs.appShowMessage(LanguageString.modifyIrregularROIStr[(int)_languageType]);
            
             drawRecROILinesList.Clear();
             _isOpenROI = true;
@@ -720,7 +720,7 @@ namespace CyvoZo
         /// </summary>
         public void GetCircleROI()
         {
-            fenratra.appShowMessage(LanguageString.getCircleROIStr[(int)_languageType]);
+            bcs.appShowMessage(LanguageString.getCircleROIStr[(int)_languageType]);
             _isOpenROI = true;
             roiArc.LineVisible =_isOpenROI;
             roiArc.Size = new Size(0, 0);
@@ -735,7 +735,7 @@ namespace CyvoZo
         /// </summary>
         public void ModifyCircleROI()
         {
-            fenratra.appShowMessage(LanguageString.modifyCircleROIStr[(int)_languageType]);
+            bcs.appShowMessage(LanguageString.modifyCircleROIStr[(int)_languageType]);
             _isOpenROI = true;
             roiRectangle.LineVisible = false;
             roiArc.LineVisible =_isOpenROI;
@@ -748,7 +748,7 @@ namespace CyvoZo
         /// </summary>
         public void CloseCircleROI()
         {
-            fenratra.appShowMessage(LanguageString.closeCircleROIStr[(int)_languageType]);
+            bcs.appShowMessage(LanguageString.closeCircleROIStr[(int)_languageType]);
             _isOpenROI = false;
             roiRectangle.LineVisible = _isOpenROI;
             roiArc.LineVisible = _isOpenROI;
@@ -768,7 +768,7 @@ namespace CyvoZo
         /// </summary>
         public void CloseIrregularROI()
         {
-            fenratra.appShowMessage(LanguageString.closeIrregularROIStr[(int)_languageType]);
+            bcs.appShowMessage(LanguageString.closeIrregularROIStr[(int)_languageType]);
             _isOpenROI = false;
             roiRectangle.LineVisible = _isOpenROI;
             roiArc.LineVisible = _isOpenROI;
@@ -788,7 +788,7 @@ namespace CyvoZo
         /// </summary>
         public void CloseGetROI()
         {
-            fenratra.appShowMessage(LanguageString.closeGetROIStr[(int)_languageType]);
+            bcs.appShowMessage(LanguageString.closeGetROIStr[(int)_languageType]);
             _isOpenROI = false;
             roiRectangle.LineVisible = _isOpenROI;
             roiArc.LineVisible = _isOpenROI;
@@ -800,7 +800,7 @@ namespace CyvoZo
         /// </summary>
         public void GetEvaluateRegion()
         {
-            fenratra.appShowMessage(LanguageString.getEvaluateRegionStr[(int)_languageType]);
+            bcs.appShowMessage(LanguageString.getEvaluateRegionStr[(int)_languageType]);
             FuncStatusSwitch(TFuncStatusCommand.cmd_GetEvaRegion);
             evaRegionRectangle.Size = new System.Drawing.Size(0, 0);
         }
@@ -811,7 +811,7 @@ namespace CyvoZo
         /// <param aModelRect="检测区域"></param>
         public void OpenEvaluateRegion(Rectangle detectRect)
         {
-            fenratra.appShowMessage(LanguageString.openEvaluateRegionStr[(int)_languageType]);
+            bcs.appShowMessage(LanguageString.openEvaluateRegionStr[(int)_languageType]);
             // An empty input is replaced by a 100x100 default in the top-left corner. The input is
             // treated as scene coordinates and converted to image space.
             if (detectRect.IsEmpty) detectRect = new Rectangle(0, 0, 100, 100);
@@ -840,7 +840,7 @@ namespace CyvoZo
         /// </summary>
         public void CloseEvaluateRegion()
         {
-            fenratra.appShowMessage(LanguageString.closeEvaluateRegionStr[(int)_languageType]);
+            bcs.appShowMessage(LanguageString.closeEvaluateRegionStr[(int)_languageType]);
             _isOpenEvaRegion = false;
             evaRegionRectangle.LineVisible = _isOpenEvaRegion;
             ClearDrawLayer(pBDrawEvaRegion);
@@ -852,7 +852,7 @@ namespace CyvoZo
         /// </summary>
         public void GetDetectRegion()
         {
-            fenratra.appShowMessage(LanguageString.getDetectRegionStr[(int)_languageType]);
+            bcs.appShowMessage(LanguageString.getDetectRegionStr[(int)_languageType]);
             FuncStatusSwitch(TFuncStatusCommand.cmd_GetDetRegion);
             detRegionRectangle.Size = new System.Drawing.Size(0, 0);
         }
@@ -863,7 +863,7 @@ namespace CyvoZo
         /// <param aModelRect="检测区域"></param>
         public void OpenDetectRegion(Rectangle detectRect)
         {
-            fenratra.appShowMessage(LanguageString.openDetectRegionStr[(int)_languageType]);
+            bcs.appShowMessage(LanguageString.openDetectRegionStr[(int)_languageType]);
             // Same default as the evaluation region when the rectangle is empty.
             if (detectRect.IsEmpty) detectRect = new Rectangle(0, 0, 100, 100);
 
@@ -880,7 +880,7 @@ namespace CyvoZo
         /// </summary>
         public void CloseDetectRegion()
         {
-            fenratra.appShowMessage(LanguageString.closeDetectRegionStr[(int)_languageType]);
+            bcs.appShowMessage(LanguageString.closeDetectRegionStr[(int)_languageType]);
             _isOpenDetRegion = false;
             detRegionRectangle.LineVisible = _isOpenDetRegion;
             ClearDrawLayer(pBDrawDetRegion);
@@ -892,7 +892,7 @@ namespace CyvoZo
         /// </summary>
         public void ModifyDetectRegion()
         {
-            fenratra.appShowMessage(LanguageString.modifyDetectRegionStr[(int)_languageType]);
+            bcs.appShowMessage(LanguageString.modifyDetectRegionStr[(int)_languageType]);
             FuncStatusSwitch(TFuncStatusCommand.cmd_ModifyDetRegion);
  
         }
@@ -902,7 +902,7 @@ namespace CyvoZo
         /// </summary>
         public void CloseModifyDetectRegion()
         {
-            fenratra.appShowMessage(LanguageString.closeModifyDetectRegionStr[(int)_languageType]);
+            bcs.appShowMessage(LanguageString.closeModifyDetectRegionStr[(int)_languageType]);
             detRegionRectangle.LineColor = Color.LimeGreen;
             detRegionRectangle.LineWidth = 3;
 
@@ -918,7 +918,7 @@ namespace CyvoZo
         /// </summary>
         public void OpenMouseLocateMode()
         {
-            fenratra.appShowMessage(LanguageString.openMouseLocateModeStr[(int)_languageType]);
+            bcs.appShowMessage(LanguageString.openMouseLocateModeStr[(int)_languageType]);
             pBShowImage.Cursor = Cursors.Cross;
             FuncStatusSwitch(TFuncStatusCommand.cmd_MouseLocate);
         }
@@ -928,7 +928,7 @@ namespace CyvoZo
         /// </summary>
         public void CloseMouseLocateMode()
         {
-            fenratra.appShowMessage(LanguageString.closeMouseLocateModeStr[(int)_languageType]);
+            bcs.appShowMessage(LanguageString.closeMouseLocateModeStr[(int)_languageType]);
             pBShowImage.Cursor = Cursors.Default;
             FuncStatusSwitch(TFuncStatusCommand.cmd_None);
         }
@@ -1505,7 +1505,7 @@ namespace CyvoZo
                 }
                 if (_isModifyDetectRegion)
                 {
-                    fenratra.appShowMessage(LanguageString.modifyDetectRegionDoneStr[(int)_languageType]);
+                    bcs.appShowMessage(LanguageString.modifyDetectRegionDoneStr[(int)_languageType]);
                 }
                 if (_isPaintDetectRegion)
                 {
@@ -2541,13 +2541,13 @@ namespace CyvoZo
             string path = ((System.Array)e.Data.GetData(DataFormats.FileDrop)).GetValue(0).ToString();
             FileInfo fileInfo = new FileInfo(path);
             if ((fileInfo.Attributes & FileAttributes.Directory) != 0)
-                fenratra.appShowMessage(LanguageString.dragDropNoImageStr[(int)_languageType], 1);
+                bcs.appShowMessage(LanguageString.dragDropNoImageStr[(int)_languageType], 1);
             else
             {
                 if (dragDropSignal != null)
                     dragDropSignal(path);
                 else
-                    fenratra.appShowMessage(LanguageString.dragDropUnbindStr[(int)_languageType], 1);
+                    bcs.appShowMessage(LanguageString.dragDropUnbindStr[(int)_languageType], 1);
             }
         }
 

@@ -1,0 +1,2 @@
+// The code keeps process-wide static state: no parallel test runs.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
