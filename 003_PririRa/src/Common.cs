@@ -1,7 +1,7 @@
 using System;
 using CyvoZo;
 using System.Windows.Forms;
-using BCSCameraView;
+using PeldaVio;
 
 namespace PririRa
 {

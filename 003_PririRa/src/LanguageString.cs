@@ -1,4 +1,3 @@
-using CyvoZo.Data;
 using System;
 using System.Threading.Tasks;
 

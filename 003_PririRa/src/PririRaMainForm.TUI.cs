@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using BCSCameraView;
 using CyvoZo;
 using valreVo;
 using PeldaVio;
@@ -459,7 +458,7 @@ namespace PririRa
                 {
                     this.showMainForm = tempCurUserConfigTCP.mShowMainForm;
                 }
-                if (this.showCamMsgBar = tempCurUserConfigTCP.mShowCamMsgBar)
+                if (this.showCamMsgBar != tempCurUserConfigTCP.mShowCamMsgBar)
                 {
                     this.showCamMsgBar = tempCurUserConfigTCP.mShowCamMsgBar;
                 }
@@ -620,7 +619,7 @@ namespace PririRa
             }
             catch (Exception e)
             {
-                LogView.Log(LogLevel.llError, "updateUserConfigPara err" + e.Message);
+                LogView.Log(LogLevel.eError, "updateUserConfigPara err" + e.Message);
             }
         }
     };

@@ -207,8 +207,7 @@ namespace PririRa
             // 过滤Windows7系统校正日志导致双击软件崩溃
             if (os.Version.Major == 6 && os.Version.Minor == 1)
             {
-                EmbeddedExeTool exeTool = new EmbeddedExeTool();
-                exeTool.KillProcess("PririRa");
+                bcs.KillProcess("PririRa");
             }
         }
     }

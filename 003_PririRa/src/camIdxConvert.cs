@@ -1,4 +1,3 @@
-using BCSCameraView;
 using CyvoZo;
 
 namespace PririRa

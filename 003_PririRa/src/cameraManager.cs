@@ -7,6 +7,15 @@ using CyvoZo;
 
 namespace PririRa
 {
+    //相机操作状态：空闲、打开、关闭、重连
+    enum TCameraOperateState
+    {
+        eStandBy,
+        eOpenCamera,
+        eCloseCamera,
+        eReconnectCamera
+    }
+
     /*
         * 相机操作流程分类：检测的时候相机打开，等待回复消息后，进行软触发
         * 不用检测的时候（需要检测的时候也先校正一下），软件打开时相机打开，自由模式下保持相机打开状态，等待用户操作取图

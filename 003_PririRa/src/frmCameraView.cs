@@ -119,19 +119,19 @@ namespace PririRa
                 // from the id: -2 corner, -3 line, -4 cross, -5 circle.
                 if (detectResList[i].mModelID == -2)
                 {
-                    model.mFPara.kModelType = TModelTypeCSharp.kFcbGenericCorner;
+                    model.mFPara.kModelType = TModelTypeCSharp.eCorner;
                 }
                 else if (detectResList[i].mModelID == -3)
                 {
-                    model.mFPara.kModelType = TModelTypeCSharp.kFcbLine;
+                    model.mFPara.kModelType = TModelTypeCSharp.eLine;
                 }
                 else if (detectResList[i].mModelID == -4)
                 {
-                    model.mFPara.kModelType = TModelTypeCSharp.kFcbCross;
+                    model.mFPara.kModelType = TModelTypeCSharp.eCross;
                 }
                 else if (detectResList[i].mModelID == -5)
                 {
-                    model.mFPara.kModelType = TModelTypeCSharp.kFcbCircle;
+                    model.mFPara.kModelType = TModelTypeCSharp.eCircle;
                 }
 
                 if (detectResList[i].mDetectRes.mHaveRes)
@@ -231,51 +231,51 @@ namespace PririRa
                 }
             }
 
-            if (MarkType == TModelTypeCSharp.kFcbCircleFast)
-                MarkType = TModelTypeCSharp.kFcbCircle;
+            if (MarkType == TModelTypeCSharp.eCircleFast)
+                MarkType = TModelTypeCSharp.eCircle;
 
-            if (MarkType == TModelTypeCSharp.kFcbFiberBoard)
-                MarkType = TModelTypeCSharp.kFcbCircle;
+            if (MarkType == TModelTypeCSharp.eCircleRing)
+                MarkType = TModelTypeCSharp.eCircle;
 
-            if (MarkType == TModelTypeCSharp.kFcbBigCircle)
-                MarkType = TModelTypeCSharp.kFcbCircle;
+            if (MarkType == TModelTypeCSharp.eBigCircle)
+                MarkType = TModelTypeCSharp.eCircle;
 
-            if (MarkType == TModelTypeCSharp.kFcbCrossFast)
-                MarkType = TModelTypeCSharp.kFcbCross;
+            if (MarkType == TModelTypeCSharp.eCrossFast)
+                MarkType = TModelTypeCSharp.eCross;
 
-            if (MarkType == TModelTypeCSharp.kFcbCircleRing)
-                MarkType = TModelTypeCSharp.kFcbCross;
+            if (MarkType == TModelTypeCSharp.eCircleRect)
+                MarkType = TModelTypeCSharp.eCross;
 
-            if (MarkType == TModelTypeCSharp.kFcbShape)
-                MarkType = TModelTypeCSharp.kFcbShape;
+            if (MarkType == TModelTypeCSharp.eUniversal)
+                MarkType = TModelTypeCSharp.eUniversal;
 
-            if (MarkType == TModelTypeCSharp.kFlbQRCode)
-                MarkType = TModelTypeCSharp.kFlbQRCode;
+            if (MarkType == TModelTypeCSharp.eQRCode)
+                MarkType = TModelTypeCSharp.eQRCode;
 
-            if (MarkType == TModelTypeCSharp.kFlbLaserCode)
-                MarkType = TModelTypeCSharp.kFlbLaserCode;
+            if (MarkType == TModelTypeCSharp.eLaserCode)
+                MarkType = TModelTypeCSharp.eLaserCode;
 
-            if (MarkType == TModelTypeCSharp.kTAutoAlignRaceTrack)
-                MarkType = TModelTypeCSharp.kTAutoAlignRaceTrack;
+            if (MarkType == TModelTypeCSharp.eRaceTrack)
+                MarkType = TModelTypeCSharp.eRaceTrack;
 
-            if (MarkType == TModelTypeCSharp.kFcbGenericLine)
-                MarkType = TModelTypeCSharp.kFcbLine;
+            if (MarkType == TModelTypeCSharp.eGenericLine)
+                MarkType = TModelTypeCSharp.eLine;
 
-            if (MarkType == TModelTypeCSharp.kFcbRect)
-                MarkType = TModelTypeCSharp.kFcbCross;
+            if (MarkType == TModelTypeCSharp.eRect)
+                MarkType = TModelTypeCSharp.eCross;
 
-            if (MarkType == TModelTypeCSharp.kFFiducialMark)
-                MarkType = TModelTypeCSharp.kFcbCross;
+            if (MarkType == TModelTypeCSharp.e12LinesCross)
+                MarkType = TModelTypeCSharp.eCross;
 
-            if (MarkType == TModelTypeCSharp.kFlbEscMark)
-                MarkType = TModelTypeCSharp.kFcbCross;
+            if (MarkType == TModelTypeCSharp.eTMark)
+                MarkType = TModelTypeCSharp.eCross;
 
             // The angle's sign is flipped before drawing. Every shape below and the later angle
             // text read the flipped value.
             res.mDetectRes.mAngle = -res.mDetectRes.mAngle;
             switch (MarkType)
             {
-                case TModelTypeCSharp.kFcbCircle:
+                case TModelTypeCSharp.eCircle:
                     result.setCirclePara(
                         (float)res.mDetectRes.mX,
                         (float)res.mDetectRes.mY,
@@ -284,7 +284,7 @@ namespace PririRa
                         null);
                 break;
 
-                case TModelTypeCSharp.kFcbCircleCross:
+                case TModelTypeCSharp.eCrossCircle:
                     result.setCircleCrossPara(
                         (float)res.mDetectRes.mX,
                         (float)res.mDetectRes.mY,
@@ -294,7 +294,7 @@ namespace PririRa
                         new Pen(Color.Red, 2.5f));
                 break;
 
-                case TModelTypeCSharp.kFcbCross:
+                case TModelTypeCSharp.eCross:
                     result.setCrossPara(
                         (float)res.mDetectRes.mX,
                         (float)res.mDetectRes.mY,
@@ -302,7 +302,7 @@ namespace PririRa
                         cameraViewLayout.Controls[0].Width / 8,
                         new Pen(Color.Red, 2.5f));
                 break;
-                case TModelTypeCSharp.kFcbGenericCorner:
+                case TModelTypeCSharp.eCorner:
                     result.setCrossPara(
                         (float)res.mDetectRes.mX,
                         (float)res.mDetectRes.mY,
@@ -310,7 +310,7 @@ namespace PririRa
                         cameraViewLayout.Controls[0].Width / 8,
                         new Pen(Color.Red, 2.5f));
                 break;
-                case TModelTypeCSharp.kFcbTCross:
+                case TModelTypeCSharp.eGenericCorner:
                     result.setCrossPara(
                         (float)res.mDetectRes.mX,
                         (float)res.mDetectRes.mY,
@@ -319,7 +319,7 @@ namespace PririRa
                         new Pen(Color.Red, 2.5f));
                 break;
 
-                case TModelTypeCSharp.kFcbLine:
+                case TModelTypeCSharp.eLine:
                     if (Common.DetectSystem.getCurPICenterEnableStatus())//是否开启了PI中心模式
                     {
                         if (Common.UserConfig.cameraConfig[res.mCameraIdx].cameraPara.needShowLowPixel)
@@ -373,7 +373,7 @@ namespace PririRa
 
                     break;
 
-                case TModelTypeCSharp.kFcbArc:
+                case TModelTypeCSharp.eArc:
                     List<PointF> arcPoints = new List<PointF>();
 
                     result.setPointsPara(
@@ -385,7 +385,7 @@ namespace PririRa
                 break;
 
                 // All-circle results draw no single circle. The count is shown as text instead.
-                case TModelTypeCSharp.kFcbAllCircle:
+                case TModelTypeCSharp.eCircles:
                     result.setCirclePara(
                         (float)0,
                         (float)0,
@@ -395,7 +395,7 @@ namespace PririRa
                     result.drawType = 5;
                 break;
 
-                case TModelTypeCSharp.kFcbShape:
+                case TModelTypeCSharp.eUniversal:
                     result.setCrossPara(
                     (float)res.mDetectRes.mX,
                     (float)res.mDetectRes.mY,
@@ -410,7 +410,7 @@ namespace PririRa
                     result.drawType = 6;
                 break;
 
-                case TModelTypeCSharp.kFlbQRCode:
+                case TModelTypeCSharp.eQRCode:
                     result.setCrossPara(
                         (float)res.mDetectRes.mX,
                         (float)res.mDetectRes.mY,
@@ -425,7 +425,7 @@ namespace PririRa
                     result.drawType = 6;
                     break;
 
-                case TModelTypeCSharp.kFlbLaserCode:
+                case TModelTypeCSharp.eLaserCode:
                     result.setCrossPara(
                        (float)res.mDetectRes.mX,
                        (float)res.mDetectRes.mY,
@@ -440,7 +440,7 @@ namespace PririRa
                     result.drawType = 6;
                     break;
 
-                case TModelTypeCSharp.kTAutoAlignRaceTrack:
+                case TModelTypeCSharp.eRaceTrack:
                     // Race-track results draw the boundary outline plus a small cross of size 1 at
                     // the centre.
                     result.setPointsPara(
@@ -470,73 +470,73 @@ namespace PririRa
 
             switch (MarkType)
             {
-                case TModelTypeCSharp.kFcbCircle:
+                case TModelTypeCSharp.eCircle:
                     Str = "Circle";
                     break;
 
-                case TModelTypeCSharp.kFcbCross:
+                case TModelTypeCSharp.eCross:
                     Str = "Cross";
                     break;
-                case TModelTypeCSharp.kFFiducialMark:
+                case TModelTypeCSharp.e12LinesCross:
                     Str = "Cross";
                     break;
-                case TModelTypeCSharp.kFlbEscMark:
+                case TModelTypeCSharp.eTMark:
                     Str = "Cross";
                     break;
 
-                case TModelTypeCSharp.kFcbCircleCross:
+                case TModelTypeCSharp.eCrossCircle:
                     Str = "CrossCircle";
                     break;
 
-                case TModelTypeCSharp.kFcbGenericCorner:
+                case TModelTypeCSharp.eCorner:
                     Str = "Corner";
                     break;
 
-                case TModelTypeCSharp.kFcbCircleRing:
+                case TModelTypeCSharp.eCircleRect:
                     Str = "CircleRect";
                     break;
 
-                case TModelTypeCSharp.kFcbShape:
+                case TModelTypeCSharp.eUniversal:
                     Str = "Universal";
                     break;
 
-                case TModelTypeCSharp.kFlbQRCode:
+                case TModelTypeCSharp.eQRCode:
                     Str = "QRCode";
                     break;
 
-                case TModelTypeCSharp.kFlbLaserCode:
+                case TModelTypeCSharp.eLaserCode:
                     Str = "LaserCode";
                     break;
 
-                case TModelTypeCSharp.kTAutoAlignRaceTrack:
+                case TModelTypeCSharp.eRaceTrack:
                     Str = "RaceTrack";
                     break;
 
-                case TModelTypeCSharp.kFcbCrossFast:
+                case TModelTypeCSharp.eCrossFast:
                     Str = "CrossFast";
                     break;
 
-                case TModelTypeCSharp.kFcbCircleFast:
+                case TModelTypeCSharp.eCircleFast:
                     Str = "CircleFast";
                     break;
 
-                case TModelTypeCSharp.kFcbGenericLine:
+                case TModelTypeCSharp.eGenericLine:
                     Str = "GenericLine";
                     break;
 
-                case TModelTypeCSharp.kFcbTCross:
+                case TModelTypeCSharp.eGenericCorner:
                     Str = "GenericCorner";
                     break;
 
-                case TModelTypeCSharp.kFcbFiberBoard:
+                case TModelTypeCSharp.eCircleRing:
                     Str = "CircleRing";
                     break;
 
-                case TModelTypeCSharp.kFcbBigCircle:
+                case TModelTypeCSharp.eBigCircle:
                     Str = "BigCircle";
                     break;
 
-                case TModelTypeCSharp.kFcbLine:
+                case TModelTypeCSharp.eLine:
                     Str = "Line";
 
                     if (Common.DetectSystem.getCurPICenterEnableStatus())
@@ -545,15 +545,15 @@ namespace PririRa
                     }
                     break;
 
-                case TModelTypeCSharp.kFcbRect:
+                case TModelTypeCSharp.eRect:
                     Str = "Rect";
                     break;
 
-                case TModelTypeCSharp.kFcbArc:
+                case TModelTypeCSharp.eArc:
                     Str = "Arc";
                     break;
 
-                case TModelTypeCSharp.kFcbAllCircle:
+                case TModelTypeCSharp.eCircles:
                     Str = "Circles";
                     break;
             }
@@ -562,7 +562,7 @@ namespace PririRa
 
             List<TDrawString> result = new List<TDrawString>();
 
-            if (MarkType == TModelTypeCSharp.kFcbCircle)
+            if (MarkType == TModelTypeCSharp.eCircle)
             {
                 TDrawString scoreDrawStr = new TDrawString(Str + " Score: " + Convert.ToString(res.mDetectRes.mN), 0, Brushes.Red, fontSize);
                 // Circle results print mReserver in the third slot of the localized format instead
@@ -572,7 +572,7 @@ namespace PririRa
                 result.Add(scoreDrawStr);
                 result.Add(resDrawStr);
             }
-            else if (MarkType == TModelTypeCSharp.kFcbAllCircle)
+            else if (MarkType == TModelTypeCSharp.eCircles)
             {
                 TDrawString drawStr = new TDrawString(Str + " Num: " + Convert.ToString(res.mDetectRes.mReserver), 0, Brushes.Red, fontSize);
                 result.Add(drawStr);
@@ -682,7 +682,7 @@ namespace PririRa
 
             switch (detectType)
             {
-                case TDetectTypeCSharp.kBlob:
+                case TDetectTypeCSharp.eBlob:
                     {
                         Str = "Blob";
                     }
@@ -703,11 +703,11 @@ namespace PririRa
 
                 // Only blob results get count lines. Any other type shows just its label, which is
                 // empty for unknown types.
-                if (detectType == TDetectTypeCSharp.kBlob)
+                if (detectType == TDetectTypeCSharp.eBlob)
                 {
                     if (res.mTargetDetectRes.mCounts.Count <= 0)
                     {
-                        valreVo.LogView.Log(valreVo.LogLevel.Error, "getDrawTargetText : Blob is null");
+                        valreVo.LogView.Log(valreVo.LogLevel.eError, "getDrawTargetText : Blob is null");
                         TDrawString errDrawStr = new TDrawString("NULL", 0, Brushes.Red, fontSize);
                         result.Add(errDrawStr);
                         return result;
@@ -732,7 +732,7 @@ namespace PririRa
 
                             if (rows * dim != count)
                             {
-                                valreVo.LogView.Log(valreVo.LogLevel.Error, "getDrawTargetText 宫格行列数不匹配，总单元格数:" + count.ToString());
+                                valreVo.LogView.Log(valreVo.LogLevel.eError, "getDrawTargetText 宫格行列数不匹配，总单元格数:" + count.ToString());
                                 // A mismatched grid returns no text at all, not even the type
                                 // label.
                                 return new List<TDrawString>();
@@ -763,7 +763,7 @@ namespace PririRa
             }
             catch (Exception ex)
             {
-                valreVo.LogView.Log(valreVo.LogLevel.Error, "getDrawTargetText error:" + ex.Message);
+                valreVo.LogView.Log(valreVo.LogLevel.eError, "getDrawTargetText error:" + ex.Message);
                 return new List<TDrawString>();
             }
         }

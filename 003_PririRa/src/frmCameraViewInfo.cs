@@ -336,7 +336,7 @@ namespace PririRa
                 for (int i = 0; i < Common.UserConfig.currentCameraNum; i++)
                 {
                     CyvoZo.CameraView.TFuncStatusCommand cameraStatus = CommonFrm.FfrmCameraView.FCameraViewList[i].CurStatusCommand;
-                    if (cameraStatus == CyvoZo.CameraView.TFuncStatusCommand.fc_MouseLocate)
+                    if (cameraStatus == CyvoZo.CameraView.TFuncStatusCommand.cmd_MouseLocate)
                     {
                         //1-当前有相机处于鼠标定位功能，0-取消鼠标定位功能
                         Common.VisionSystem.replyMouseLocateStatus(1);
@@ -754,7 +754,7 @@ namespace PririRa
         {
             // Only blob detection results are drawn; any other detect type returns with nothing
             // drawn.
-            if (detectRes.mDetType != EDetectType.DET_Blob) return;
+            if (detectRes.mDetType != TDetectTypeCSharp.eBlob) return;
             // 绘制轮廓（blobPoints）
             if (detectRes.mTargetDetectRes.mBlobPoints != null)
             {

@@ -9,6 +9,7 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using valreVo;
 using CyvoZo;
+using PeldaVio;
 
 namespace PririRa
 {
@@ -41,30 +42,30 @@ namespace PririRa
 
             Common.VisionSystem.setCamSystemLanguageType(Common.UserConfig.languageType);
             // Any language value other than Chinese is treated as English.
-            if (Common.UserConfig.languageType == (int)TLanguageType.Chinese)
+            if (Common.UserConfig.languageType == (int)CyvoZo.CameraView.TLanguageType.eChinese)
             {
                 for (int i = 0; i < Common.UserConfig.currentCameraNum; i++)
                 {
-                    CommonFrm.FfrmCameraView.FCameraViewList[i].LanguageType = CyvoZo.CameraView.TLanguageType.Chinese;
+                    CommonFrm.FfrmCameraView.FCameraViewList[i].LanguageType = CyvoZo.CameraView.TLanguageType.eChinese;
                 }
                 中文ToolStripMenuItem.Checked = true;
                 英文ToolStripMenuItem.Checked = false;
-                CommonFrm.FfrmManualDetect.mFCameraView.LanguageType = CyvoZo.CameraView.TLanguageType.Chinese;
+                CommonFrm.FfrmManualDetect.mFCameraView.LanguageType = CyvoZo.CameraView.TLanguageType.eChinese;
             }
             else
             {
                 for (int i = 0; i < Common.UserConfig.currentCameraNum; i++)
                 {
-                    CommonFrm.FfrmCameraView.FCameraViewList[i].LanguageType = CyvoZo.CameraView.TLanguageType.English;
+                    CommonFrm.FfrmCameraView.FCameraViewList[i].LanguageType = CyvoZo.CameraView.TLanguageType.eEnglish;
                 }
 
                 中文ToolStripMenuItem.Checked = false;
                 英文ToolStripMenuItem.Checked = true;
-                CommonFrm.FfrmManualDetect.mFCameraView.LanguageType = CyvoZo.CameraView.TLanguageType.English;
+                CommonFrm.FfrmManualDetect.mFCameraView.LanguageType = CyvoZo.CameraView.TLanguageType.eEnglish;
             }
 
-            LogView.Log(valreVo.LogLevel.INFO, $@"pririra version：{System.Reflection.Assembly.GetExecutingAssembly()?.GetName()?.Version?.ToString()}");
-            LogView.Log(valreVo.LogLevel.INFO, $@"pririra create time：{File.GetLastWriteTime(GetType().Assembly.Location).ToString()}");
+            LogView.Log(valreVo.LogLevel.eInfo, $@"pririra version：{System.Reflection.Assembly.GetExecutingAssembly()?.GetName()?.Version?.ToString()}");
+            LogView.Log(valreVo.LogLevel.eInfo, $@"pririra create time：{File.GetLastWriteTime(GetType().Assembly.Location).ToString()}");
             InitMainView();
         }
 
@@ -636,12 +637,12 @@ namespace PririRa
         /// </summary>
         private void 中文ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Common.UserConfig.languageType = (int)TLanguageType.Chinese;
+            Common.UserConfig.languageType = (int)CyvoZo.CameraView.TLanguageType.eChinese;
 
             Common.VisionSystem.setCamSystemLanguageType(Common.UserConfig.languageType);
             for (int i = 0; i < Common.UserConfig.currentCameraNum; i++)
             {
-                CommonFrm.FfrmCameraView.FCameraViewList[i].LanguageType = CyvoZo.CameraView.TLanguageType.Chinese;
+                CommonFrm.FfrmCameraView.FCameraViewList[i].LanguageType = CyvoZo.CameraView.TLanguageType.eChinese;
             }
             中文ToolStripMenuItem.Checked = true;
             英文ToolStripMenuItem.Checked = false;
@@ -649,12 +650,12 @@ namespace PririRa
 
         private void 英文ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Common.UserConfig.languageType = (int)TLanguageType.English;
+            Common.UserConfig.languageType = (int)CyvoZo.CameraView.TLanguageType.eEnglish;
 
             Common.VisionSystem.setCamSystemLanguageType(Common.UserConfig.languageType);
             for (int i = 0; i < Common.UserConfig.currentCameraNum; i++)
             {
-                CommonFrm.FfrmCameraView.FCameraViewList[i].LanguageType = CyvoZo.CameraView.TLanguageType.English;
+                CommonFrm.FfrmCameraView.FCameraViewList[i].LanguageType = CyvoZo.CameraView.TLanguageType.eEnglish;
             }
             中文ToolStripMenuItem.Checked = false; 
             英文ToolStripMenuItem.Checked = true;

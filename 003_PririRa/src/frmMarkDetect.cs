@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
-using CommonFrm;
+using static PririRa.CommonFrm;
 using CyvoZo;
 using BCClrLib.bcclr2cs;
 using valreVo;
@@ -94,7 +94,7 @@ namespace PririRa
             // Line marks use a polarity (white-to-black or black-to-white) instead of a plain
             // feature colour. The colour combo therefore gets different items, and its index is
             // read from kLinePolarity.
-            if (cbxMarkType.SelectedIndex == modelParaConvert.ModelTypeToUIIndex(TModelTypeCSharp.csLineMark))
+            if (cbxMarkType.SelectedIndex == modelParaConvert.ModelTypeToUIIndex(TModelTypeCSharp.eLine))
             {
                 cbxMarkColor.Items.Clear();
                 cbxMarkColor.Items.AddRange(new object[] {  LanguageString.cbxMarkColorItemsWhite2Black[Common.UserConfig.languageType],
@@ -136,7 +136,7 @@ namespace PririRa
             // markType and markColor hold enum values, not combo indices. ModelTypeChanged and
             // cbxMarkColor_SelectedIndexChanged convert the displayed text before storing them.
             mTempModelPara.mFPara.kModelType = (TModelTypeCSharp)Common.UserConfig.markType;
-            mTempModelPara.mFPara.kAlgorithmVerion = TAlgorithmVerionCSharp.csAlogrithmV2;
+            mTempModelPara.mFPara.kAlgorithmVerion = TAlgorithmVerionCSharp.Verion_Non_mental;
             mTempModelPara.mFPara.modelParameters.kFeatureColor = (TFeatureColorCSharp)Common.UserConfig.markColor;
             mTempModelPara.mCreateModelMode = Common.UserConfig.ModelMode;
             mTempModelPara.mFPara.modelParameters.usingCircleModel = (Common.UserConfig.ModelShape == 0 ? false : true);
@@ -146,11 +146,11 @@ namespace PririRa
             mTempModelPara.mFPara.fitLineParameters.kLinePolarity = (TLinePolarityCSharp)Common.UserConfig.markColor;
             // Only line marks and generic-corner marks carry a scan direction, and each one reads
             // its own direction setting.
-            if (Common.UserConfig.markType == (int)(TModelTypeCSharp.csLineMark))
+            if (Common.UserConfig.markType == (int)(TModelTypeCSharp.eLine))
             {
                 mTempModelPara.mFPara.fitLineParameters.kLineType = (TLineTypeCSharp)Common.UserConfig.LineMarkDirection;
             }
-            else if (Common.UserConfig.markType == (int)(TModelTypeCSharp.csGenericCornerMark))
+            else if (Common.UserConfig.markType == (int)(TModelTypeCSharp.eGenericCorner))
             {
                 mTempModelPara.mFPara.fitGenericCornerParameters.cornerType.corner_direction = (TGenericCornerDirectionCSharp)Common.UserConfig.GenericCornerDirection;
             }
@@ -159,9 +159,9 @@ namespace PririRa
             // The name is the type text, then the colour or polarity text, then a time stamp from
             // getCurrentTime(1). The time stamp keeps names distinct, and the name also becomes
             // the template's .bmp file name on delete.
-            if (mTempModelPara.mFPara.kModelType == TModelTypeCSharp.csLineMark)
+            if (mTempModelPara.mFPara.kModelType == TModelTypeCSharp.eLine)
             {
-                if (mTempModelPara.mFPara.modelParameters.kFeatureColor == TFeatureColorCSharp.csWhiteFeature)
+                if (mTempModelPara.mFPara.modelParameters.kFeatureColor == TFeatureColorCSharp.eBlack)
                 {
                     mTempModelPara.mName = modelParaConvert.ModelTypeToStr(mTempModelPara.mFPara.kModelType) 
                         + LanguageString.cbxMarkColorItemsWhite2Black[Common.UserConfig.languageType] + bcs.getCurrentTime(1);
@@ -211,7 +211,7 @@ namespace PririRa
                 Common.UserConfig.currentModelID = aID;
                 Common.ModelSystem.setCurrentModelPara(aID);
                 Common.mFCurrentModel = Common.ModelSystem.getCurrentModelPara();
-                valreVo.LogView.Log(LogLevel.Debug, "addMemoryModel ModelID:" + aID.ToString() + " to EVVIZA");
+                valreVo.LogView.Log(LogLevel.eDebug, "addMemoryModel ModelID:" + aID.ToString() + " to EVVIZA");
             }));
         }
 
@@ -304,7 +304,7 @@ namespace PririRa
                             LanguageString.markDetectWarningTipStr[Common.UserConfig.languageType], MessageBoxButtons.OKCancel, MessageBoxIcon.Warning) == DialogResult.OK)
                     {
                         // Multiple-circle templates cannot be created through the manual form.
-                        if (mAddModel.mFPara.kModelType == TModelTypeCSharp.csMultipleCircleMark)
+                        if (mAddModel.mFPara.kModelType == TModelTypeCSharp.eCircles)
                         {
                             MessageBox.Show(LanguageString.markDetectMultiCirclesUnspportTipStr[Common.UserConfig.languageType], 
                                 LanguageString.markDetectWarningTipStr[Common.UserConfig.languageType], MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -741,7 +741,7 @@ namespace PririRa
         /// </summary>
         void btnModelsModify_Click(object sender, EventArgs e)
         {
-            if (Common.mFCurrentModel.mFPara.kModelType == TModelTypeCSharp.csMultipleCircleMark)
+            if (Common.mFCurrentModel.mFPara.kModelType == TModelTypeCSharp.eCircles)
             {
                 MessageBox.Show(LanguageString.markDetectMultiCirclesUnspportTipStr[Common.UserConfig.languageType], 
                     LanguageString.markDetectWarningTipStr[Common.UserConfig.languageType], MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -758,12 +758,12 @@ namespace PririRa
 
         void btnCameraSet_Click(object sender, EventArgs e)
         {
-            Common.frmChange.Invoke((int)TChangeFormCSharp.OP_CHANGE_TO_CAMERA);
+            Common.frmChange.Invoke((int)TfrmType.eCameraSetView);
         }
 
         void btnMeasureDetect_Click(object sender, EventArgs e)
         {
-            Common.frmChange.Invoke((int)TChangeFormCSharp.OP_CHANGE_TO_VISION);
+            Common.frmChange.Invoke((int)TfrmType.eMainView);
         }
 
         private void chkCircleROI_CheckedChanged(object sender, EventArgs e)

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using PeldaVio;
-using ValreVo;
-using BCCLRLib;
 using Newtonsoft.Json;
 using CyvoZo;
 using Newtonsoft.Json.Linq;
@@ -381,10 +379,10 @@ namespace PririRa
             // wrong entry or throws when the index is out of range.
             cbxMarkType.SelectedIndex = modelParaConvert.ModelTypeToUIIndex(mFModel.mFPara.kModelType);
 
-            // For MODEL_LINEATION the colour box lists edge polarities instead of black and white,
+            // For eLine the colour box lists edge polarities instead of black and white,
             // and its index comes from fitLineParameters.kLinePolarity rather than kFeatureColor,
             // so the two enums must keep the item order shown.
-            if (mFModel.mFPara.kModelType == TModelTypeCSharp.MODEL_LINEATION)
+            if (mFModel.mFPara.kModelType == TModelTypeCSharp.eLine)
             {
                 cbxMarkColor.Items.Clear();
                 cbxMarkColor.Items.AddRange(new object[] {
@@ -406,7 +404,7 @@ namespace PririRa
             // The direction box is reused: line models get four scan directions indexed by
             // kLineType, generic corners get eight directions indexed by corner_direction. For
             // other types the items from the constructor are left as they are and no index is set.
-            if (mFModel.mFPara.kModelType == TModelTypeCSharp.MODEL_LINEATION)
+            if (mFModel.mFPara.kModelType == TModelTypeCSharp.eLine)
             {
                 cbxLineDirection.Items.Clear();
                 cbxLineDirection.Items.AddRange(new object[] {
@@ -418,7 +416,7 @@ namespace PririRa
                 cbxLineDirection.SelectedIndex = (int)mFModel.mFPara.fitLineParameters.kLineType;
 
             }
-            else if (mFModel.mFPara.kModelType == TModelTypeCSharp.MODEL_GENERICCORNER)
+            else if (mFModel.mFPara.kModelType == TModelTypeCSharp.eGenericCorner)
             {
                 cbxLineDirection.Items.Clear();
                 cbxLineDirection.Items.AddRange(new object[] {
@@ -441,8 +439,8 @@ namespace PririRa
         {
             // Both radio buttons are set explicitly, so a strategy value that matches neither
             // leaves both cleared, and the preview then falls through to the edge images.
-            rBStrategy_Contour_Edge.Checked = mFModel.mFPara.detectMethold == TDetectStrategyCSharp.CONTOUR ? true : false;
-            rBStrategy_EdgeContour.Checked = mFModel.mFPara.detectMethold == TDetectStrategyCSharp.Edge ? true : false;
+            rBStrategy_Contour_Edge.Checked = mFModel.mFPara.detectMethold == TDetectStrategyCSharp.eThres_first ? true : false;
+            rBStrategy_EdgeContour.Checked = mFModel.mFPara.detectMethold == TDetectStrategyCSharp.eCanny_first ? true : false;
             chk_Contour_Blur.Checked = mFModel.mFPara.thresContourParameters.needBlur;
             // The blur, morphology and threshold combo indexes rely on enum values matching the
             // item order in the constructor; an enum value past the last item throws.

@@ -105,7 +105,7 @@ namespace PririRa
 			mFModel.mFPara.kModelType = modelParaConvert.StrToModelType(cbxMarkType.Text);
             // Line marks store the colour both as a polarity and as a feature colour from the same
             // text, since the colour box lists polarities for lines.
-            if (mFModel.mFPara.kModelType == TModelTypeCSharp.Line)
+            if (mFModel.mFPara.kModelType == TModelTypeCSharp.eLine)
             {
 				mFModel.mFPara.fitLineParameters.kLinePolarity = modelParaConvert.StrToModelLineMarkColor(cbxMarkColor.Text);
 				mFModel.mFPara.modelParameters.kFeatureColor = modelParaConvert.StrToModelMarkColor(cbxMarkColor.Text);
@@ -116,7 +116,7 @@ namespace PririRa
 
 			// The direction box feeds the generic corner direction only for GenericCorner; every
 			// other type writes it into the line type, even when the box is hidden.
-			if (mFModel.mFPara.kModelType == TModelTypeCSharp.GenericCorner)
+			if (mFModel.mFPara.kModelType == TModelTypeCSharp.eGenericCorner)
 			{
 				this.mFModel.mFPara.fitGenericCornerParameters.cornerType.corner_direction = modelParaConvert.StrToModelGenericCornerMarkDirection(cbxLineDirection.Text);
             }
@@ -129,9 +129,9 @@ namespace PririRa
 		{
 			// If neither radio button is checked, detectMethold keeps its earlier value.
 			if (rBStrategy_Contour_Edge.Checked)
-				mFModel.mFPara.detectMethold = TDetectStrategyCSharp.Contour_Edge;
+				mFModel.mFPara.detectMethold = TDetectStrategyCSharp.eThres_first;
 			else if (rBStrategy_EdgeContour.Checked)
-				mFModel.mFPara.detectMethold = TDetectStrategyCSharp.Edge_Contour;
+				mFModel.mFPara.detectMethold = TDetectStrategyCSharp.eCanny_first;
 
 			mFModel.mFPara.thresContourParameters.needBlur = chk_Contour_Blur.Checked;
 			// Casting SelectedIndex assumes the blur item order matches TBlurMetholdCSharp; an
@@ -261,80 +261,80 @@ namespace PririRa
 		{
             switch (modelParaConvert.StrToModelType(cbxMarkType.Text))
             {
-                case TModelTypeCSharp.Circle:
+                case TModelTypeCSharp.eCircle:
                     // Each case empties the fit tab control and shows one page titled with the
                     // type name, so exactly one fit page is visible afterwards.
                     tabFitPara.TabPages.Clear();
                     tabCirclePara.Text = cbxMarkType.Text;
                     tabFitPara.TabPages.Add(tabCirclePara);
 					break;
-                case TModelTypeCSharp.Cross:
+                case TModelTypeCSharp.eCross:
                     tabFitPara.TabPages.Clear();
                     tabCrossPara.Text = cbxMarkType.Text;
                     tabFitPara.TabPages.Add(tabCrossPara);
 					break;
-                case TModelTypeCSharp.SymmetryCross:
+                case TModelTypeCSharp.e12LinesCross:
                     tabFitPara.TabPages.Clear();
                     tabCrossPara.Text = cbxMarkType.Text;
                     tabFitPara.TabPages.Add(tabCrossPara);
 					break;
-                case TModelTypeCSharp.VerticalSymmetryCross:
+                case TModelTypeCSharp.eTMark:
                     tabFitPara.TabPages.Clear();
                     tabCrossPara.Text = cbxMarkType.Text;
                     tabFitPara.TabPages.Add(tabCrossPara);
 					break;
-                case TModelTypeCSharp.Corner:
+                case TModelTypeCSharp.eCorner:
                     tabFitPara.TabPages.Clear();
                     tabCornerPara.Text = cbxMarkType.Text;
                     tabFitPara.TabPages.Add(tabCornerPara);
 					break;
-                case TModelTypeCSharp.UniversalMark:
+                case TModelTypeCSharp.eRect:
                     tabFitPara.TabPages.Clear();
                     tabGeneralLinePara.Text = cbxMarkType.Text;
                     tabFitPara.TabPages.Add(tabGeneralLinePara);
 					break;
-                case TModelTypeCSharp.GenericCorner:
+                case TModelTypeCSharp.eGenericCorner:
                     tabFitPara.TabPages.Clear();
                     tabGenericCornerPara.Text = cbxMarkType.Text;
                     tabFitPara.TabPages.Add(tabGenericCornerPara);
 					break;
-                case TModelTypeCSharp.GenericIntersection:
+                case TModelTypeCSharp.eGenericLine:
                     tabFitPara.TabPages.Clear();
                     tabGeneralLinePara.Text = cbxMarkType.Text;
                     tabFitPara.TabPages.Add(tabGeneralLinePara);
 					break;
-                case TModelTypeCSharp.Square:
+                case TModelTypeCSharp.eUniversal:
                     tabFitPara.TabPages.Clear();
                     tabGeneralPara.Text = cbxMarkType.Text;
                     tabFitPara.TabPages.Add(tabGeneralPara);
 					break;
-				case TModelTypeCSharp.QRCode:
+				case TModelTypeCSharp.eQRCode:
 					tabFitPara.TabPages.Clear();
 					tabQRCode.Text = cbxMarkType.Text;
 					tabFitPara.TabPages.Add(tabQRCode);
 					break;
-				case TModelTypeCSharp.LaserCode:
+				case TModelTypeCSharp.eLaserCode:
 					tabFitPara.TabPages.Clear();
 					tabLaserCode.Text = cbxMarkType.Text;
 					tabFitPara.TabPages.Add(tabLaserCode);
 					break;
-				case TModelTypeCSharp.RaceTrack:
+				case TModelTypeCSharp.eRaceTrack:
 					tabFitPara.TabPages.Clear();
 					tabRaceTrack.Text = cbxMarkType.Text;
 					tabFitPara.TabPages.Add(tabRaceTrack);
 					break;
-				case TModelTypeCSharp.Line:
+				case TModelTypeCSharp.eLine:
                     tabFitPara.TabPages.Clear();
                     tabLinePara.Text = cbxMarkType.Text;
                     tabFitPara.TabPages.Add(tabLinePara);
 					break;
-                case TModelTypeCSharp.Arc:
+                case TModelTypeCSharp.eArc:
                     tabFitPara.TabPages.Clear();
                     tabArcPara.Text = cbxMarkType.Text;
                     tabFitPara.TabPages.Add(tabArcPara);
 					break;
-				case TModelTypeCSharp.MultiCircles:
-					// MultiCircles has no fit page, so the type box is set back to the title of
+				case TModelTypeCSharp.eCircles:
+					// eCircles has no fit page, so the type box is set back to the title of
 					// the page still shown; this works only because every other case names its
 					// page after the type text. Setting Text can raise this handler again for the
 					// restored type.
@@ -362,7 +362,7 @@ namespace PririRa
                 cbxMarkColor.SelectedIndex = (int)mFModel.mFPara.fitLineParameters.kLinePolarity;
                 // The name suffix follows kFeatureColor, not the polarity selected just above, so
                 // the two can differ until Ui2ModelPara copies the box back into both.
-                if (this.mFModel.mFPara.modelParameters.kFeatureColor == TFeatureColorCSharp.EnumColorBlack)
+                if (this.mFModel.mFPara.modelParameters.kFeatureColor == TFeatureColorCSharp.eBlack)
                 {
                     mFModel.mName = cbxMarkType.Text + LanguageString.cbxMarkColorItemsWhite2Black[Common.UserConfig.languageType] + bcs.getCurrentTime(1);
                 }

@@ -1,10 +1,9 @@
-using BaseCommon;
-using CommonFrm;
+using CyvoZo;
+using static PririRa.CommonFrm;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
 using static CyvoZo.bcs;
-using static CommonFrm.FrmNotice;
 
 namespace PririRa
 {
@@ -417,14 +416,14 @@ namespace PririRa
         {
             if (aFlag)
             {
-                if (mFModel.mFPara.kModelType == TModelTypeCSharp.csCircleMark)
+                if (mFModel.mFPara.kModelType == TModelTypeCSharp.eCircle)
                 {
                     lbl_Circle_Notice.ForeColor = Color.Green;
                     lbl_Circle_Res_R.ForeColor = Color.Green;
                     lbl_Circle_Res_R.Text = string.Format("{0:0.00}", mFModel.mFPara.fitCircleParameters.detectd_Circle_R);
                 }
-                if (mFModel.mFPara.kModelType == TModelTypeCSharp.csCrossMark ||
-                    mFModel.mFPara.kModelType == TModelTypeCSharp.csCrossGap)
+                if (mFModel.mFPara.kModelType == TModelTypeCSharp.eCross ||
+                    mFModel.mFPara.kModelType == TModelTypeCSharp.e12LinesCross)
                 {
                     lbl_Cross_Notice.ForeColor = Color.Green;
                     lbl_Cross_HorWidthRes.ForeColor = Color.Green;
@@ -438,13 +437,13 @@ namespace PririRa
             }
             else
             {
-                if (mFModel.mFPara.kModelType == TModelTypeCSharp.csCircleMark)
+                if (mFModel.mFPara.kModelType == TModelTypeCSharp.eCircle)
                 {
                     lbl_Circle_Res_R.Text = "";
                     lbl_Circle_Notice.Visible = false;
                 }
-                if (mFModel.mFPara.kModelType == TModelTypeCSharp.csCrossMark ||
-                    mFModel.mFPara.kModelType == TModelTypeCSharp.csCrossGap)
+                if (mFModel.mFPara.kModelType == TModelTypeCSharp.eCross ||
+                    mFModel.mFPara.kModelType == TModelTypeCSharp.e12LinesCross)
                 {
                     lbl_Cross_Notice.Visible = false;
                     lbl_Cross_HorWidthRes.Text = "";
@@ -645,18 +644,18 @@ namespace PririRa
             }
             else
             {
-                if (mFModel.mFPara.kModelType == TModelTypeCSharp.csFourSector)
+                if (mFModel.mFPara.kModelType == TModelTypeCSharp.eLine)
                 {
-                    if (mFModel.mFPara.modelParameters.kFeatureColor == TFeatureColorCSharp.csFeatureColorLtoD)
+                    if (mFModel.mFPara.modelParameters.kFeatureColor == TFeatureColorCSharp.eBlack)
                     {
                         // A four-sector template is named by its light-to-dark or dark-to-light
                         // direction. Every other type is named by its feature color, and a
                         // timestamp is added in both cases.
-                        mFModel.mName = string.Format("{0}白到黑{1}", modelParaConvert.ModelTypeToStr(mFModel.mFPara.kModelType), bcs.getCurrentTime(TCurTimeType.curName));
+                        mFModel.mName = string.Format("{0}白到黑{1}", modelParaConvert.ModelTypeToStr(mFModel.mFPara.kModelType), bcs.getCurrentTime(1));
                     }
                     else
                     {
-                        mFModel.mName = string.Format("{0}黑到白{1}", modelParaConvert.ModelTypeToStr(mFModel.mFPara.kModelType), bcs.getCurrentTime(TCurTimeType.curName));
+                        mFModel.mName = string.Format("{0}黑到白{1}", modelParaConvert.ModelTypeToStr(mFModel.mFPara.kModelType), bcs.getCurrentTime(1));
                     }
                 }
                 else
@@ -664,10 +663,10 @@ namespace PririRa
                     mFModel.mName = string.Format("{0}{1}{2}",
                             modelParaConvert.ModelTypeToStr(mFModel.mFPara.kModelType),
                             modelParaConvert.ModelMarkColorToStr(mFModel.mFPara.modelParameters.kFeatureColor),
-                            bcs.getCurrentTime(TCurTimeType.curName));
+                            bcs.getCurrentTime(1));
                 }
 
-                mFModel.mCreateTime = bcs.getCurrentTime(TCurTimeType.curTime);
+                mFModel.mCreateTime = bcs.getCurrentTime(2);
 
                 // New templates are stored together with the selected camera's exposure, gain and
                 // gamma at save time, plus the on-screen location. Edited templates keep the light

@@ -1,8 +1,6 @@
-using PririRa.Properties;
 using CyvoZo;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-using BCSCameraView;
 
 namespace PririRa
 {

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using CyvoZo;
-using ValreVo;
 using Newtonsoft.Json.Linq;
 
 namespace PririRa

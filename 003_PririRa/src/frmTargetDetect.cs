@@ -273,7 +273,7 @@ namespace PririRa
         {
             TCommandTargetDetecteParaCSharp para;
             para = new TCommandTargetDetecteParaCSharp();
-            List<PririRa.TCommandTargetDetecteParaCSharp> paras = new List<TCommandTargetDetecteParaCSharp>();
+            List<TCommandTargetDetecteParaCSharp> paras = new List<TCommandTargetDetecteParaCSharp>();
             // Method 0 queues one entry per active camera, for example three entries for
             // currentCameraNum = 3; any other value detects on the current camera only.
             if (Common.UserConfig.camerasDetecteMethod == 0)

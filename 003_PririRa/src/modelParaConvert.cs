@@ -14,32 +14,32 @@ namespace PririRa
     {
         /// <summary>
         /// Matches against the texts for the current languageType only. A text saved under another
-        /// language, or any unknown text, falls back to mtCircle.
+        /// language, or any unknown text, falls back to eCircle.
         /// </summary>
         public static TModelTypeCSharp StrToModelType(string aType)
         {
-            if (aType == LanguageString.markTypeCircle[Common.UserConfig.languageType]) return TModelTypeCSharp.mtCircle;
-            else if (aType == LanguageString.markTypeCross[Common.UserConfig.languageType]) return TModelTypeCSharp.mtCross;
-            else if (aType == "十字圆") return TModelTypeCSharp.mtCircleCross;
-            else if (aType == LanguageString.markTypeCorner[Common.UserConfig.languageType]) return TModelTypeCSharp.mtFineCorner;
-            else if (aType == LanguageString.markTypeLine[Common.UserConfig.languageType]) return TModelTypeCSharp.mtLine;
-            else if (aType == "圆矩形") return TModelTypeCSharp.mtRoundRectangle;
-            else if (aType == LanguageString.markTypeUniversal[Common.UserConfig.languageType]) return TModelTypeCSharp.mtCornerQuickPrecisly;
-            else if (aType == "十字快速") return TModelTypeCSharp.mtCrossSinglePrecisly;
-            else if (aType == "圆快速") return TModelTypeCSharp.mtCirclePrecisly;
-            else if (aType == LanguageString.markTypeGenericLine[Common.UserConfig.languageType]) return TModelTypeCSharp.mtLinePrecisly;
-            else if (aType == LanguageString.markTypeGenericCorner[Common.UserConfig.languageType]) return TModelTypeCSharp.mtCornerPrecisly;
-            else if (aType == "圆环") return TModelTypeCSharp.mtRing;
-            else if (aType == "大圆") return TModelTypeCSharp.mtCircleBig;
-            else if (aType == LanguageString.markTypeMultipleCircles[Common.UserConfig.languageType]) return TModelTypeCSharp.mtMultipleCircle;
-            else if (aType == LanguageString.markTypeRect[Common.UserConfig.languageType]) return TModelTypeCSharp.mtRectangle;
-            else if (aType == LanguageString.markType12LinesCross[Common.UserConfig.languageType]) return TModelTypeCSharp.mt12LinesCross;
-            else if (aType == LanguageString.markTypeTMark[Common.UserConfig.languageType]) return TModelTypeCSharp.mtTMark;
-            else if (aType == LanguageString.markTypeArc[Common.UserConfig.languageType]) return TModelTypeCSharp.mtParallelArc;
-            else if (aType == LanguageString.markTypeQRCode[Common.UserConfig.languageType]) return TModelTypeCSharp.mtQRCode;
-            else if (aType == LanguageString.markTypeLaserCode[Common.UserConfig.languageType]) return TModelTypeCSharp.mtLaserCode;
-            else if (aType == LanguageString.markTypeRaceTrack[Common.UserConfig.languageType]) return TModelTypeCSharp.mtRaceTrack;
-            else return TModelTypeCSharp.mtCircle;
+            if (aType == LanguageString.markTypeCircle[Common.UserConfig.languageType]) return TModelTypeCSharp.eCircle;
+            else if (aType == LanguageString.markTypeCross[Common.UserConfig.languageType]) return TModelTypeCSharp.eCross;
+            else if (aType == "十字圆") return TModelTypeCSharp.eCrossCircle;
+            else if (aType == LanguageString.markTypeCorner[Common.UserConfig.languageType]) return TModelTypeCSharp.eCorner;
+            else if (aType == LanguageString.markTypeLine[Common.UserConfig.languageType]) return TModelTypeCSharp.eLine;
+            else if (aType == "圆矩形") return TModelTypeCSharp.eCircleRect;
+            else if (aType == LanguageString.markTypeUniversal[Common.UserConfig.languageType]) return TModelTypeCSharp.eUniversal;
+            else if (aType == "十字快速") return TModelTypeCSharp.eCrossFast;
+            else if (aType == "圆快速") return TModelTypeCSharp.eCircleFast;
+            else if (aType == LanguageString.markTypeGenericLine[Common.UserConfig.languageType]) return TModelTypeCSharp.eGenericLine;
+            else if (aType == LanguageString.markTypeGenericCorner[Common.UserConfig.languageType]) return TModelTypeCSharp.eGenericCorner;
+            else if (aType == "圆环") return TModelTypeCSharp.eCircleRing;
+            else if (aType == "大圆") return TModelTypeCSharp.eBigCircle;
+            else if (aType == LanguageString.markTypeMultipleCircles[Common.UserConfig.languageType]) return TModelTypeCSharp.eCircles;
+            else if (aType == LanguageString.markTypeRect[Common.UserConfig.languageType]) return TModelTypeCSharp.eRect;
+            else if (aType == LanguageString.markType12LinesCross[Common.UserConfig.languageType]) return TModelTypeCSharp.e12LinesCross;
+            else if (aType == LanguageString.markTypeTMark[Common.UserConfig.languageType]) return TModelTypeCSharp.eTMark;
+            else if (aType == LanguageString.markTypeArc[Common.UserConfig.languageType]) return TModelTypeCSharp.eArc;
+            else if (aType == LanguageString.markTypeQRCode[Common.UserConfig.languageType]) return TModelTypeCSharp.eQRCode;
+            else if (aType == LanguageString.markTypeLaserCode[Common.UserConfig.languageType]) return TModelTypeCSharp.eLaserCode;
+            else if (aType == LanguageString.markTypeRaceTrack[Common.UserConfig.languageType]) return TModelTypeCSharp.eRaceTrack;
+            else return TModelTypeCSharp.eCircle;
         }
         /// <summary>
         /// Must return exactly the strings StrToModelType compares against, in the same language.
@@ -47,161 +47,161 @@ namespace PririRa
         /// </summary>
         public static string ModelTypeToStr(TModelTypeCSharp aType)
         {
-            if (aType == TModelTypeCSharp.mtCircle) return LanguageString.markTypeCircle[Common.UserConfig.languageType];
-            else if (aType == TModelTypeCSharp.mtCross) return LanguageString.markTypeCross[Common.UserConfig.languageType];
-            else if (aType == TModelTypeCSharp.mtCircleCross) return "十字圆";
-            else if (aType == TModelTypeCSharp.mtFineCorner) return LanguageString.markTypeCorner[Common.UserConfig.languageType];
-            else if (aType == TModelTypeCSharp.mtLine) return LanguageString.markTypeLine[Common.UserConfig.languageType];
-            else if (aType == TModelTypeCSharp.mtRoundRectangle) return "圆矩形";
-            else if (aType == TModelTypeCSharp.mtCornerQuickPrecisly) return LanguageString.markTypeUniversal[Common.UserConfig.languageType];
-            else if (aType == TModelTypeCSharp.mtCrossSinglePrecisly) return "十字快速";
-            else if (aType == TModelTypeCSharp.mtCirclePrecisly) return "圆快速";
-            else if (aType == TModelTypeCSharp.mtLinePrecisly) return LanguageString.markTypeGenericLine[Common.UserConfig.languageType];
-            else if (aType == TModelTypeCSharp.mtCornerPrecisly) return LanguageString.markTypeGenericCorner[Common.UserConfig.languageType];
-            else if (aType == TModelTypeCSharp.mtRing) return "圆环";
-            else if (aType == TModelTypeCSharp.mtCircleBig) return "大圆";
-            else if (aType == TModelTypeCSharp.mtMultipleCircle) return LanguageString.markTypeMultipleCircles[Common.UserConfig.languageType];
-            else if (aType == TModelTypeCSharp.mtRectangle) return LanguageString.markTypeRect[Common.UserConfig.languageType];
-            else if (aType == TModelTypeCSharp.mt12LinesCross) return LanguageString.markType12LinesCross[Common.UserConfig.languageType];
-            else if (aType == TModelTypeCSharp.mtTMark) return LanguageString.markTypeTMark[Common.UserConfig.languageType];
-            else if (aType == TModelTypeCSharp.mtParallelArc) return LanguageString.markTypeArc[Common.UserConfig.languageType];
-            else if (aType == TModelTypeCSharp.mtQRCode) return LanguageString.markTypeQRCode[Common.UserConfig.languageType];
-            else if (aType == TModelTypeCSharp.mtLaserCode) return LanguageString.markTypeLaserCode[Common.UserConfig.languageType];
-            else if (aType == TModelTypeCSharp.mtRaceTrack) return LanguageString.markTypeRaceTrack[Common.UserConfig.languageType];
+            if (aType == TModelTypeCSharp.eCircle) return LanguageString.markTypeCircle[Common.UserConfig.languageType];
+            else if (aType == TModelTypeCSharp.eCross) return LanguageString.markTypeCross[Common.UserConfig.languageType];
+            else if (aType == TModelTypeCSharp.eCrossCircle) return "十字圆";
+            else if (aType == TModelTypeCSharp.eCorner) return LanguageString.markTypeCorner[Common.UserConfig.languageType];
+            else if (aType == TModelTypeCSharp.eLine) return LanguageString.markTypeLine[Common.UserConfig.languageType];
+            else if (aType == TModelTypeCSharp.eCircleRect) return "圆矩形";
+            else if (aType == TModelTypeCSharp.eUniversal) return LanguageString.markTypeUniversal[Common.UserConfig.languageType];
+            else if (aType == TModelTypeCSharp.eCrossFast) return "十字快速";
+            else if (aType == TModelTypeCSharp.eCircleFast) return "圆快速";
+            else if (aType == TModelTypeCSharp.eGenericLine) return LanguageString.markTypeGenericLine[Common.UserConfig.languageType];
+            else if (aType == TModelTypeCSharp.eGenericCorner) return LanguageString.markTypeGenericCorner[Common.UserConfig.languageType];
+            else if (aType == TModelTypeCSharp.eCircleRing) return "圆环";
+            else if (aType == TModelTypeCSharp.eBigCircle) return "大圆";
+            else if (aType == TModelTypeCSharp.eCircles) return LanguageString.markTypeMultipleCircles[Common.UserConfig.languageType];
+            else if (aType == TModelTypeCSharp.eRect) return LanguageString.markTypeRect[Common.UserConfig.languageType];
+            else if (aType == TModelTypeCSharp.e12LinesCross) return LanguageString.markType12LinesCross[Common.UserConfig.languageType];
+            else if (aType == TModelTypeCSharp.eTMark) return LanguageString.markTypeTMark[Common.UserConfig.languageType];
+            else if (aType == TModelTypeCSharp.eArc) return LanguageString.markTypeArc[Common.UserConfig.languageType];
+            else if (aType == TModelTypeCSharp.eQRCode) return LanguageString.markTypeQRCode[Common.UserConfig.languageType];
+            else if (aType == TModelTypeCSharp.eLaserCode) return LanguageString.markTypeLaserCode[Common.UserConfig.languageType];
+            else if (aType == TModelTypeCSharp.eRaceTrack) return LanguageString.markTypeRaceTrack[Common.UserConfig.languageType];
             else return LanguageString.markTypeCircle[Common.UserConfig.languageType];
         }
         /// <summary>
         /// Maps a list position to a mark type, so the order here must follow the order of the
-        /// mark-type list. Positions outside 0..14 give mtCircle.
+        /// mark-type list. Positions outside 0..14 give eCircle.
         /// </summary>
         public static TModelTypeCSharp UIndexToModelType(int aMarkType)
         {
             if (aMarkType == 0)
             {
-                return TModelTypeCSharp.mtCircle;
+                return TModelTypeCSharp.eCircle;
             }
             else if (aMarkType == 1)
             {
-                return TModelTypeCSharp.mtCross;
+                return TModelTypeCSharp.eCross;
             }
             else if (aMarkType == 2)
             {
-                return TModelTypeCSharp.mtFineCorner ;
+                return TModelTypeCSharp.eCorner ;
             }
             else if (aMarkType == 3)
             {
-                return TModelTypeCSharp.mtCornerQuickPrecisly;
+                return TModelTypeCSharp.eUniversal;
             }
             else if (aMarkType == 4)
             {
-                return TModelTypeCSharp.mtLinePrecisly;
+                return TModelTypeCSharp.eGenericLine;
             }
             else if (aMarkType == 5)
             {
-                return TModelTypeCSharp.mtMultipleCircle;
+                return TModelTypeCSharp.eCircles;
             }
             else if (aMarkType == 6)
             {
-                return TModelTypeCSharp.mtLine;
+                return TModelTypeCSharp.eLine;
             }
             else if (aMarkType == 7)
             {
-                return TModelTypeCSharp.mtRectangle;
+                return TModelTypeCSharp.eRect;
             }
             else if (aMarkType == 8)
             {
-                return TModelTypeCSharp.mt12LinesCross;
+                return TModelTypeCSharp.e12LinesCross;
             }
             else if (aMarkType == 9)
             {
-                return TModelTypeCSharp.mtTMark;
+                return TModelTypeCSharp.eTMark;
             }
             else if (aMarkType == 10)
             {
-                return TModelTypeCSharp.mtParallelArc;
+                return TModelTypeCSharp.eArc;
             }
             else if (aMarkType == 11)
             {
-                return TModelTypeCSharp.mtQRCode;
+                return TModelTypeCSharp.eQRCode;
             }
             else if (aMarkType == 12)
             {
-                return TModelTypeCSharp.mtLaserCode;
+                return TModelTypeCSharp.eLaserCode;
             }
             else if (aMarkType == 13)
             {
-                return TModelTypeCSharp.mtRaceTrack;
+                return TModelTypeCSharp.eRaceTrack;
             }
             else if (aMarkType == 14)
             {
-                return TModelTypeCSharp.mtCornerPrecisly;
+                return TModelTypeCSharp.eGenericCorner;
             }
             else
-                return TModelTypeCSharp.mtCircle;
+                return TModelTypeCSharp.eCircle;
         }
         /// <summary>
-        /// Maps a mark type to its list position. Types with no entry, such as mtCircleCross or
-        /// mtRing, give 0.
+        /// Maps a mark type to its list position. Types with no entry, such as eCrossCircle or
+        /// eCircleRing, give 0.
         /// </summary>
         public static int ModelTypeToUIIndex(TModelTypeCSharp aMarkType)
         {
-            if (aMarkType == TModelTypeCSharp.mtCircle)
+            if (aMarkType == TModelTypeCSharp.eCircle)
             {
                 return 0;
             }
-            else if (aMarkType == TModelTypeCSharp.mtCross)
+            else if (aMarkType == TModelTypeCSharp.eCross)
             {
                 return 1;
             }
-            else if (aMarkType == TModelTypeCSharp.mtFineCorner)
+            else if (aMarkType == TModelTypeCSharp.eCorner)
             {
                 return 2;
             }
-            else if (aMarkType == TModelTypeCSharp.mtCornerQuickPrecisly)
+            else if (aMarkType == TModelTypeCSharp.eUniversal)
             {
                 return 3;
             }
-            else if (aMarkType == TModelTypeCSharp.mtLinePrecisly)
+            else if (aMarkType == TModelTypeCSharp.eGenericLine)
             {
                 return 4;
             }
-            else if (aMarkType == TModelTypeCSharp.mtCornerPrecisly)
+            else if (aMarkType == TModelTypeCSharp.eGenericCorner)
             {
                 return 5;
             }
-            else if (aMarkType == TModelTypeCSharp.mtMultipleCircle)
+            else if (aMarkType == TModelTypeCSharp.eCircles)
             {
                 return 6;
             }
-            else if (aMarkType == TModelTypeCSharp.mtLine)
+            else if (aMarkType == TModelTypeCSharp.eLine)
             {
                 return 7;
             }
-            else if (aMarkType == TModelTypeCSharp.mtRectangle)
+            else if (aMarkType == TModelTypeCSharp.eRect)
             {
                 return 8;
             }
-            else if (aMarkType == TModelTypeCSharp.mt12LinesCross)
+            else if (aMarkType == TModelTypeCSharp.e12LinesCross)
             {
                 return 9;
             }
-            else if (aMarkType == TModelTypeCSharp.mtTMark)
+            else if (aMarkType == TModelTypeCSharp.eTMark)
             {
                 return 10;
             }
-            else if (aMarkType == TModelTypeCSharp.mtParallelArc)
+            else if (aMarkType == TModelTypeCSharp.eArc)
             {
                 return 11;
             }
-            else if (aMarkType == TModelTypeCSharp.mtQRCode)
+            else if (aMarkType == TModelTypeCSharp.eQRCode)
             {
                 return 12;
             }
-            else if (aMarkType == TModelTypeCSharp.mtLaserCode)
+            else if (aMarkType == TModelTypeCSharp.eLaserCode)
             {
                 return 13;
             }
-            else if (aMarkType == TModelTypeCSharp.mtRaceTrack)
+            else if (aMarkType == TModelTypeCSharp.eRaceTrack)
             {
                 return 14;
             }
@@ -213,40 +213,40 @@ namespace PririRa
         }
         /// <summary>
         /// Also accepts the line-polarity texts: "white to black" counts as black and "black to
-        /// white" counts as white. Any other text gives fcBlack.
+        /// white" counts as white. Any other text gives eBlack.
         /// </summary>
         public static TFeatureColorCSharp StrToModelMarkColor(string aColor)
         {
-            if (aColor == LanguageString.cbxMarkColorItemsBlack[Common.UserConfig.languageType] || aColor== LanguageString.cbxMarkColorItemsWhite2Black[Common.UserConfig.languageType]) return TFeatureColorCSharp.fcBlack;
-            else if (aColor == LanguageString.cbxMarkColorItemsWhite[Common.UserConfig.languageType] || aColor == LanguageString.cbxMarkColorItemsBlack2White[Common.UserConfig.languageType]) return TFeatureColorCSharp.fcWhite;
-            else return TFeatureColorCSharp.fcBlack;
+            if (aColor == LanguageString.cbxMarkColorItemsBlack[Common.UserConfig.languageType] || aColor== LanguageString.cbxMarkColorItemsWhite2Black[Common.UserConfig.languageType]) return TFeatureColorCSharp.eBlack;
+            else if (aColor == LanguageString.cbxMarkColorItemsWhite[Common.UserConfig.languageType] || aColor == LanguageString.cbxMarkColorItemsBlack2White[Common.UserConfig.languageType]) return TFeatureColorCSharp.eWhite;
+            else return TFeatureColorCSharp.eBlack;
         }
         /// <summary>
         /// Unknown colours are shown as the black text.
         /// </summary>
         public static string ModelMarkColorToStr(TFeatureColorCSharp aColor)
         {
-            if (aColor == TFeatureColorCSharp.fcBlack ) return LanguageString.cbxMarkColorItemsBlack[Common.UserConfig.languageType];
-            else if (aColor == TFeatureColorCSharp.fcWhite) return LanguageString.cbxMarkColorItemsWhite[Common.UserConfig.languageType];
+            if (aColor == TFeatureColorCSharp.eBlack ) return LanguageString.cbxMarkColorItemsBlack[Common.UserConfig.languageType];
+            else if (aColor == TFeatureColorCSharp.eWhite) return LanguageString.cbxMarkColorItemsWhite[Common.UserConfig.languageType];
             else return LanguageString.cbxMarkColorItemsBlack[Common.UserConfig.languageType];
         }
         /// <summary>
-        /// Any polarity other than lpWhite2Black is shown as the black-to-white text.
+        /// Any polarity other than eWhite2Black is shown as the black-to-white text.
         /// </summary>
         public static string ModelLineMarkColorToStr(TLinePolarityCSharp aColor)
         {
-            if (aColor == TLinePolarityCSharp.lpWhite2Black ) return LanguageString.cbxMarkColorItemsWhite2Black[Common.UserConfig.languageType];
-            else if (aColor == TLinePolarityCSharp.lpBlack2White) return LanguageString.cbxMarkColorItemsBlack2White[Common.UserConfig.languageType];
+            if (aColor == TLinePolarityCSharp.eWhite2Black ) return LanguageString.cbxMarkColorItemsWhite2Black[Common.UserConfig.languageType];
+            else if (aColor == TLinePolarityCSharp.eBlack2White) return LanguageString.cbxMarkColorItemsBlack2White[Common.UserConfig.languageType];
             else return LanguageString.cbxMarkColorItemsBlack2White[Common.UserConfig.languageType];
         }
         /// <summary>
-        /// Unmatched text defaults to lpBlack2White, the same default ModelLineMarkColorToStr uses.
+        /// Unmatched text defaults to eBlack2White, the same default ModelLineMarkColorToStr uses.
         /// </summary>
         public static TLinePolarityCSharp StrToModelLineMarkColor(string aColor)
         {
-            if (aColor == LanguageString.cbxMarkColorItemsWhite2Black[Common.UserConfig.languageType]) return TLinePolarityCSharp.lpWhite2Black;
-            else if (aColor == LanguageString.cbxMarkColorItemsBlack2White[Common.UserConfig.languageType]) return TLinePolarityCSharp.lpBlack2White;
-            else return TLinePolarityCSharp.lpBlack2White;
+            if (aColor == LanguageString.cbxMarkColorItemsWhite2Black[Common.UserConfig.languageType]) return TLinePolarityCSharp.eWhite2Black;
+            else if (aColor == LanguageString.cbxMarkColorItemsBlack2White[Common.UserConfig.languageType]) return TLinePolarityCSharp.eBlack2White;
+            else return TLinePolarityCSharp.eBlack2White;
         }
         /// <summary>
         /// Unknown line types are shown as up-to-down. StrToModelLineMarkDirection uses the same
@@ -254,22 +254,22 @@ namespace PririRa
         /// </summary>
         public static string ModelLineMarkDirectionToStr(TLineTypeCSharp aLineType)
         {
-            if (aLineType == TLineTypeCSharp.ltUpToDown) return LanguageString.cbxLineDirectionItemsUp2Down[Common.UserConfig.languageType];
-            else if (aLineType == TLineTypeCSharp.ltDownToUp) return LanguageString.cbxLineDirectionItemsDown2Up[Common.UserConfig.languageType];
-            else if (aLineType == TLineTypeCSharp.ltLeftToRight) return LanguageString.cbxLineDirectionItemsLeft2Right[Common.UserConfig.languageType];
-            else if (aLineType == TLineTypeCSharp.ltRightToLeft) return LanguageString.cbxLineDirectionItemsRight2Left[Common.UserConfig.languageType];
+            if (aLineType == TLineTypeCSharp.eXup) return LanguageString.cbxLineDirectionItemsUp2Down[Common.UserConfig.languageType];
+            else if (aLineType == TLineTypeCSharp.eXdown) return LanguageString.cbxLineDirectionItemsDown2Up[Common.UserConfig.languageType];
+            else if (aLineType == TLineTypeCSharp.eYleft) return LanguageString.cbxLineDirectionItemsLeft2Right[Common.UserConfig.languageType];
+            else if (aLineType == TLineTypeCSharp.eYright) return LanguageString.cbxLineDirectionItemsRight2Left[Common.UserConfig.languageType];
             else return LanguageString.cbxLineDirectionItemsUp2Down[Common.UserConfig.languageType];
         }
         /// <summary>
-        /// Compared in the current language only. Unmatched text gives ltUpToDown.
+        /// Compared in the current language only. Unmatched text gives eXup.
         /// </summary>
         public static TLineTypeCSharp StrToModelLineMarkDirection(string aLineType)
         {
-            if (aLineType == LanguageString.cbxLineDirectionItemsUp2Down[Common.UserConfig.languageType]) return TLineTypeCSharp.ltUpToDown;
-            else if (aLineType == LanguageString.cbxLineDirectionItemsDown2Up[Common.UserConfig.languageType]) return TLineTypeCSharp.ltDownToUp;
-            else if(aLineType == LanguageString.cbxLineDirectionItemsLeft2Right[Common.UserConfig.languageType]) return TLineTypeCSharp.ltLeftToRight;
-            else if (aLineType == LanguageString.cbxLineDirectionItemsRight2Left[Common.UserConfig.languageType]) return TLineTypeCSharp.ltRightToLeft;
-            else return TLineTypeCSharp.ltUpToDown;
+            if (aLineType == LanguageString.cbxLineDirectionItemsUp2Down[Common.UserConfig.languageType]) return TLineTypeCSharp.eXup;
+            else if (aLineType == LanguageString.cbxLineDirectionItemsDown2Up[Common.UserConfig.languageType]) return TLineTypeCSharp.eXdown;
+            else if(aLineType == LanguageString.cbxLineDirectionItemsLeft2Right[Common.UserConfig.languageType]) return TLineTypeCSharp.eYleft;
+            else if (aLineType == LanguageString.cbxLineDirectionItemsRight2Left[Common.UserConfig.languageType]) return TLineTypeCSharp.eYright;
+            else return TLineTypeCSharp.eXup;
         }
 
         /// <summary>
@@ -277,30 +277,30 @@ namespace PririRa
         /// </summary>
         public static string ModelGenericCornerMarkDirectionToStr(TGenericCornerDirectionCSharp aCornerType)
         {
-            if (aCornerType == TGenericCornerDirectionCSharp.gcdTopLeft) return LanguageString.cbxCornerDirectionItemsTopLeft[Common.UserConfig.languageType];
-            else if (aCornerType == TGenericCornerDirectionCSharp.gcdTop) return LanguageString.cbxCornerDirectionItemsTop[Common.UserConfig.languageType];
-            else if (aCornerType == TGenericCornerDirectionCSharp.gcdTopRight) return LanguageString.cbxCornerDirectionItemsTopRight[Common.UserConfig.languageType];
-            else if (aCornerType == TGenericCornerDirectionCSharp.gcdRight) return LanguageString.cbxCornerDirectionItemsRight[Common.UserConfig.languageType];
-            else if (aCornerType == TGenericCornerDirectionCSharp.gcdBottomRight) return LanguageString.cbxCornerDirectionItemsBottomRight[Common.UserConfig.languageType];
-            else if (aCornerType == TGenericCornerDirectionCSharp.gcdBottom) return LanguageString.cbxCornerDirectionItemsBottom[Common.UserConfig.languageType];
-            else if (aCornerType == TGenericCornerDirectionCSharp.gcdBottomLeft) return LanguageString.cbxCornerDirectionItemsBottomLeft[Common.UserConfig.languageType];
-            else if (aCornerType == TGenericCornerDirectionCSharp.gcdLeft) return LanguageString.cbxCornerDirectionItemsLeft[Common.UserConfig.languageType];
+            if (aCornerType == TGenericCornerDirectionCSharp.eGCTopLeft) return LanguageString.cbxCornerDirectionItemsTopLeft[Common.UserConfig.languageType];
+            else if (aCornerType == TGenericCornerDirectionCSharp.eGCTop) return LanguageString.cbxCornerDirectionItemsTop[Common.UserConfig.languageType];
+            else if (aCornerType == TGenericCornerDirectionCSharp.eGCTopRight) return LanguageString.cbxCornerDirectionItemsTopRight[Common.UserConfig.languageType];
+            else if (aCornerType == TGenericCornerDirectionCSharp.eGCRight) return LanguageString.cbxCornerDirectionItemsRight[Common.UserConfig.languageType];
+            else if (aCornerType == TGenericCornerDirectionCSharp.eGCBottomRight) return LanguageString.cbxCornerDirectionItemsBottomRight[Common.UserConfig.languageType];
+            else if (aCornerType == TGenericCornerDirectionCSharp.eGCBottom) return LanguageString.cbxCornerDirectionItemsBottom[Common.UserConfig.languageType];
+            else if (aCornerType == TGenericCornerDirectionCSharp.eGCBottomLeft) return LanguageString.cbxCornerDirectionItemsBottomLeft[Common.UserConfig.languageType];
+            else if (aCornerType == TGenericCornerDirectionCSharp.eGCLeft) return LanguageString.cbxCornerDirectionItemsLeft[Common.UserConfig.languageType];
             else return LanguageString.cbxCornerDirectionItemsTopLeft[Common.UserConfig.languageType];
         }
         /// <summary>
-        /// Unmatched text gives gcdTopLeft, the same default the reverse conversion uses.
+        /// Unmatched text gives eGCTopLeft, the same default the reverse conversion uses.
         /// </summary>
         public static TGenericCornerDirectionCSharp StrToModelGenericCornerMarkDirection(string aCornerType)
         {
-            if (aCornerType == LanguageString.cbxCornerDirectionItemsTopLeft[Common.UserConfig.languageType]) return TGenericCornerDirectionCSharp.gcdTopLeft;
-            else if (aCornerType == LanguageString.cbxCornerDirectionItemsTop[Common.UserConfig.languageType]) return TGenericCornerDirectionCSharp.gcdTop;
-            else if (aCornerType == LanguageString.cbxCornerDirectionItemsTopRight[Common.UserConfig.languageType]) return TGenericCornerDirectionCSharp.gcdTopRight;
-            else if (aCornerType == LanguageString.cbxCornerDirectionItemsRight[Common.UserConfig.languageType]) return TGenericCornerDirectionCSharp.gcdRight;
-            else if (aCornerType == LanguageString.cbxCornerDirectionItemsBottomRight[Common.UserConfig.languageType]) return TGenericCornerDirectionCSharp.gcdBottomRight;
-            else if (aCornerType == LanguageString.cbxCornerDirectionItemsBottom[Common.UserConfig.languageType]) return TGenericCornerDirectionCSharp.gcdBottom;
-            else if (aCornerType == LanguageString.cbxCornerDirectionItemsBottomLeft[Common.UserConfig.languageType]) return TGenericCornerDirectionCSharp.gcdBottomLeft;
-            else if (aCornerType == LanguageString.cbxCornerDirectionItemsLeft[Common.UserConfig.languageType]) return TGenericCornerDirectionCSharp.gcdLeft;
-            else return TGenericCornerDirectionCSharp.gcdTopLeft;
+            if (aCornerType == LanguageString.cbxCornerDirectionItemsTopLeft[Common.UserConfig.languageType]) return TGenericCornerDirectionCSharp.eGCTopLeft;
+            else if (aCornerType == LanguageString.cbxCornerDirectionItemsTop[Common.UserConfig.languageType]) return TGenericCornerDirectionCSharp.eGCTop;
+            else if (aCornerType == LanguageString.cbxCornerDirectionItemsTopRight[Common.UserConfig.languageType]) return TGenericCornerDirectionCSharp.eGCTopRight;
+            else if (aCornerType == LanguageString.cbxCornerDirectionItemsRight[Common.UserConfig.languageType]) return TGenericCornerDirectionCSharp.eGCRight;
+            else if (aCornerType == LanguageString.cbxCornerDirectionItemsBottomRight[Common.UserConfig.languageType]) return TGenericCornerDirectionCSharp.eGCBottomRight;
+            else if (aCornerType == LanguageString.cbxCornerDirectionItemsBottom[Common.UserConfig.languageType]) return TGenericCornerDirectionCSharp.eGCBottom;
+            else if (aCornerType == LanguageString.cbxCornerDirectionItemsBottomLeft[Common.UserConfig.languageType]) return TGenericCornerDirectionCSharp.eGCBottomLeft;
+            else if (aCornerType == LanguageString.cbxCornerDirectionItemsLeft[Common.UserConfig.languageType]) return TGenericCornerDirectionCSharp.eGCLeft;
+            else return TGenericCornerDirectionCSharp.eGCTopLeft;
         }
         /// <summary>
         /// 字符串转tLightPara
