@@ -758,12 +758,12 @@ namespace PririRa
 
         void btnCameraSet_Click(object sender, EventArgs e)
         {
-            Common.frmChange.Invoke((int)TfrmType.eCameraSetView);
+            Common.frmChange.Invoke((int)TChangeFormCSharp.OP_CHANGE_TO_CAMERA);
         }
 
         void btnMeasureDetect_Click(object sender, EventArgs e)
         {
-            Common.frmChange.Invoke((int)TfrmType.eMainView);
+            Common.frmChange.Invoke((int)TChangeFormCSharp.OP_CHANGE_TO_VISION);
         }
 
         private void chkCircleROI_CheckedChanged(object sender, EventArgs e)
