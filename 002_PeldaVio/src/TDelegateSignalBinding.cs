@@ -1,6 +1,7 @@
 using System;
 using System.Runtime.ConstrainedExecution;
 using System.Runtime.InteropServices;
+using PeldaVio;
 
 /// <summary>
 /// Binds managed delegates to native signal slots; each connect method writes a function pointer

@@ -1,4 +1,7 @@
 using System;
+using System.Collections;
+using System.Drawing;
+using PeldaVio;
 using System.Runtime.ConstrainedExecution;
 using System.Runtime.InteropServices;
 
@@ -222,6 +225,74 @@ public class TVisionSystem : IDisposable
             Module1.camDevice_set_low_pixel_scale(*((int*) ((void*) ((long) Module1.CamDeviceManager() + ((long) aCamIdx) * (long) 4))), aLowPixelScale);
             *((bool*) ((void*) ((long) aCamIdx + ((long) Module1.VisionServer()) + (long) 696))) = aIsAutoLowPixel;
         }
+    }
+
+    /// <summary>
+    /// Creates the devices of aCameraType and returns boxed longs: [0] the number of cameras
+    /// found, then their serial numbers.
+    /// </summary>
+    public unsafe IList intCamDevice(int aCameraType, int aCameraNum, [MarshalAs(UnmanagedType.U1)] bool aCamUseTriggerMode, int aCamUseTriggerType, [MarshalAs(UnmanagedType.U1)] bool aNeedCheckCameraType)
+    {
+        ArrayList snList = new ArrayList();
+        this.camCout = Module1.camDeviceManager_init(Module1.CamDeviceManager(), aCameraType, aCameraNum, snList);
+        snList.Insert(0, (long) this.camCout);
+        this.cameraType = aCameraType;
+        this.isInitedSuccess = this.camCout > 0;
+        return snList;
+    }
+
+    public unsafe void setSortedCamId(int[] aSortIdx)
+    {
+        Module1.camDeviceManager_set_sorted_id(Module1.CamDeviceManager(), aSortIdx);
+    }
+
+    public unsafe void setUserConfigTCP(TUserConfigTCPParaCSharp aConfig)
+    {
+        Module1.server_set_user_config(Module1.VisionServer(), aConfig);
+    }
+
+    public unsafe TUserConfigTCPParaCSharp getUserConfigTCP()
+    {
+        return Module1.server_get_user_config(Module1.VisionServer());
+    }
+
+    public unsafe void setDetectRect(TRect aRect, int aCamIdx)
+    {
+        Module1.server_set_detect_rect(Module1.VisionServer(), aRect.toRectangle(), aCamIdx);
+    }
+
+    public unsafe void setEvaluateRect(TRect aRect, int aCamIdx)
+    {
+        Module1.server_set_evaluate_rect(Module1.VisionServer(), aRect.toRectangle(), aCamIdx);
+    }
+
+    /// <summary>
+    /// The newest frame, or null when no new frame has come since the last call.
+    /// </summary>
+    public unsafe Bitmap GetOneBitMapImage(int aCamIdx)
+    {
+        if (!this.isInitedSuccess || *((int*) ((void*) ((long) Module1.CamDeviceManager() + ((long) aCamIdx) * (long) 4))) == 0)
+        {
+            return null;
+        }
+        return Module1.camDevice_get_one_bitmap(*((int*) ((void*) ((long) Module1.CamDeviceManager() + ((long) aCamIdx) * (long) 4))));
+    }
+
+    /// <summary>
+    /// Sharpness inside the evaluation rectangle; -1 when there is no frame or no rectangle.
+    /// </summary>
+    public unsafe int GetImageEvaScore(int aCamIdx)
+    {
+        if (!this.isInitedSuccess || *((int*) ((void*) ((long) Module1.CamDeviceManager() + ((long) aCamIdx) * (long) 4))) == 0)
+        {
+            return -1;
+        }
+        return Module1.server_image_eva_score(Module1.VisionServer(), aCamIdx);
+    }
+
+    public void setCamSystemLanguageType(int aLanguageType)
+    {
+        Module1.LanguageType = aLanguageType;
     }
 
     protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
