@@ -18,6 +18,7 @@ namespace PririRa
         private TableLayoutPanel mPosPanel;
         private PictureBox[] mPictures = new PictureBox[Common.GMaxCameraCount];
         private NumericUpDown[] mCamIds = new NumericUpDown[Common.GMaxCameraCount];
+        private bool mOrderChanged;
 
         public frmCameraIdSet()
         {
@@ -66,6 +67,7 @@ namespace PririRa
                 mPosPanel.Controls.Add(cell, i % 3, i / 3);
             }
             for (int i = 0; i < count; i++) CommonFrm.FUpdateImgTimerList[i]?.Stop();
+            mOrderChanged = false;
             this.Show();
         }
 
@@ -77,13 +79,15 @@ namespace PririRa
         }
 
         /// <summary>
-        /// 相机抓图：按界面上的序号排列相机，每个显示位置取一帧图像
+        /// 相机抓图：按界面上的序号排列并重连相机，每个显示位置取一帧图像
         /// </summary>
         private void captureImages()
         {
             Common.VisionSystem.setSortedCamId(editedSortIdx());
+            mOrderChanged = true;
             for (int i = 0; i < Common.UserConfig.currentCameraNum; i++)
             {
+                Common.VisionSystem.reConnectCamra(i);
                 Bitmap img = null;
                 for (int n = 0; n < 50 && img == null; n++)
                 {
@@ -109,13 +113,16 @@ namespace PririRa
             Common.UserConfig.CameraSortIdx = order;
             Common.UserConfig.SetCameraIdFlag = true;
             TUserConfig.saveToFile(Common.UserConfig, Common.GAppConfigPath);
-            Common.CameraOperator.reconnectCamera();
+            mOrderChanged = true;
             return true;
         }
 
+        /// <summary>
+        /// 相机顺序改变过时按已保存的顺序重连相机
+        /// </summary>
         private void exitFrm()
         {
-            Common.VisionSystem.setSortedCamId(Common.UserConfig.CameraSortIdx);
+            if (mOrderChanged) Common.CameraOperator.reconnectCamera();
             for (int i = 0; i < Common.UserConfig.currentCameraNum; i++) CommonFrm.FUpdateImgTimerList[i]?.Start();
             Common.frmChange.Invoke((int)TfrmType.eMainView);
         }

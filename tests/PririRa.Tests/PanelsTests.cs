@@ -1,0 +1,218 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Newtonsoft.Json;
+using PririRa;
+using PririRa.BlobDetect;
+using Xunit;
+
+/// <summary>
+/// Starts the program as Program.Main does (paths in a temp folder, config from there, frmMain
+/// shown), with fresh shared panels and hooks so earlier tests leave nothing behind.
+/// </summary>
+public sealed class PanelsFixture : IDisposable
+{
+    public frmMain Main;
+    public string Dir = Path.Combine(Path.GetTempPath(), "pririra-panels-" + Guid.NewGuid().ToString("N")) + "/";
+
+    public PanelsFixture()
+    {
+        if (Environment.GetEnvironmentVariable("PRIRIRA_VISION_PORT") == null)
+        {
+            TcpListener l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            Environment.SetEnvironmentVariable("PRIRIRA_VISION_PORT", ((IPEndPoint)l.LocalEndpoint).Port.ToString());
+            l.Stop();
+        }
+        foreach (FieldInfo f in typeof(CommonFrm).GetFields(BindingFlags.Static | BindingFlags.NonPublic).Where(f => typeof(Control).IsAssignableFrom(f.FieldType)))
+            f.SetValue(null, null);
+        foreach (FieldInfo f in typeof(Common).GetFields(BindingFlags.Static | BindingFlags.Public).Where(f => typeof(Delegate).IsAssignableFrom(f.FieldType)))
+            f.SetValue(null, null);
+        Common.GAppCommonPath = Dir;
+        Common.GAppConfigPath = Dir + "EVVIZA/PririRa/";
+        Common.GAppModelConfigPath = Dir + "EVVIZA/PririRa/model/modelPicture/";
+        Common.GAppDetectConfigPath = Dir + "EVVIZA/PririRa/model/detectParams/";
+        Common.ModelSystem.setGAppCommonPath(Common.GAppCommonPath);
+        Common.ModelSystem.initModelDataBase();
+        Common.UserConfig = TUserConfig.loadFromFile(Common.GAppConfigPath);
+        Main = new frmMain();
+        Main.Show();
+        Pump(() => Common.frmChange != null && Common.mouseLocate != null);
+    }
+
+    public void Dispose()
+    {
+        Main.Dispose();
+        try { Directory.Delete(Dir, true); } catch (IOException) { }
+    }
+
+    public static void Pump(Func<bool> aUntil, int aMs = 10000)
+    {
+        DateTime end = DateTime.Now.AddMilliseconds(aMs);
+        do { Application.DoEvents(); Thread.Sleep(10); } while (!aUntil() && DateTime.Now < end);
+    }
+
+    public static T Find<T>(Control aRoot, Func<T, bool> aMatch) where T : Control
+    {
+        foreach (Control c in aRoot.Controls)
+        {
+            if (c is T t && aMatch(t)) return t;
+            T found = Find(c, aMatch);
+            if (found != null) return found;
+        }
+        return null;
+    }
+
+    public static T Field<T>(object aObj, string aName) => (T)aObj.GetType().GetField(aName, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(aObj);
+
+    public static string Text(string[] aTexts) => aTexts[Common.UserConfig.languageType];
+
+    /// <summary>
+    /// Runs aAction on the first modal dialog that opens (message boxes and dialogs block the caller).
+    /// </summary>
+    public static void OnDialog(Action<Form> aAction)
+    {
+        System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer() { Interval = 50 };
+        timer.Tick += (s, e) =>
+        {
+            Form dlg = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible);
+            if (dlg == null) return;
+            timer.Stop();
+            aAction(dlg);
+        };
+        timer.Start();
+    }
+
+    public static string Post(string aCommand)
+    {
+        using (WebClient client = new WebClient())
+            return client.UploadString("http://127.0.0.1:" + Environment.GetEnvironmentVariable("PRIRIRA_VISION_PORT") + "/", aCommand);
+    }
+}
+
+public class PanelsTests : IClassFixture<PanelsFixture>
+{
+    private readonly PanelsFixture mFix;
+
+    public PanelsTests(PanelsFixture aFix)
+    {
+        mFix = aFix;
+    }
+
+    private TUserConfig SavedConfig() => JsonConvert.DeserializeObject<TUserConfig>(File.ReadAllText(Common.GAppConfigPath + "config.json"));
+
+    [Fact]
+    public void CameraControlSetsTheCurrentCameraAndFollowsTheHostsCameraChange()
+    {
+        frmCameraControl control = CommonFrm.FfrmCameraControl;
+        control.changeCurCamID(0);
+        PanelsFixture.Pump(() => false, 100);
+        PanelsFixture.Field<NumericUpDown>(control, "nudGain").Value = 40;
+        PanelsFixture.Field<NumericUpDown>(control, "nudExposureTime").Value = 20000;
+        Assert.Equal(40, Common.UserConfig.cameraConfig[0].cameraPara.gain);
+        Assert.Equal(20000, Common.UserConfig.cameraConfig[0].cameraPara.exploreTime);
+        Common.UserConfig.cameraConfig[0].cameraPara.gain = 7;
+        PanelsFixture.Post("CurCamIdxChange 0");
+        PanelsFixture.Pump(() => PanelsFixture.Field<NumericUpDown>(control, "nudGain").Value == 7, 3000);
+        Assert.Equal(7, PanelsFixture.Field<NumericUpDown>(control, "nudGain").Value);
+        Common.UserConfig.cameraConfig[0].cameraPara = new CyvoZo.TCameraPara();
+    }
+
+    [Fact]
+    public void CameraSetSavesMirrorRotationAndFrameRate()
+    {
+        Common.frmChange((int)TfrmType.eCameraSetView);
+        frmCameraSet set = CommonFrm.FfrmCameraSet;
+        PanelsFixture.Pump(() => set.Visible);
+        PanelsFixture.Field<CheckBox>(set, "chkReverseX").Checked = true;
+        PanelsFixture.Field<NumericUpDown>(set, "nudFrameRate").Value = 12;
+        PanelsFixture.Find<Button>(set, b => b.Text == PanelsFixture.Text(LanguageString.cameraParaBtnRotationText)).PerformClick();
+        PanelsFixture.Find<Button>(set, b => b.Text == PanelsFixture.Text(LanguageString.cameraSetBtnOKText)).PerformClick();
+        PanelsFixture.Pump(() => !set.Visible);
+        CyvoZo.TCameraPara saved = SavedConfig().cameraConfig[0].cameraPara;
+        Assert.False(set.Visible);
+        Assert.True(saved.needReverseX && Common.UserConfig.cameraConfig[0].cameraPara.needReverseX);
+        Assert.Equal(90, saved.rotation);
+        Assert.Equal(12, saved.showFrameRate);
+        Common.UserConfig.cameraConfig[0].cameraPara = new CyvoZo.TCameraPara();
+    }
+
+    [Fact]
+    public void CameraIdSetRejectsDuplicateIdsAndSavesDistinctOnes()
+    {
+        Common.UserConfig.currentCameraNum = 2;
+        frmCameraIdSet idSet = CommonFrm.FfrmCameraIdSet;
+        idSet.ShowFrm();
+        NumericUpDown[] ids = PanelsFixture.Field<NumericUpDown[]>(idSet, "mCamIds");
+        Button save = PanelsFixture.Find<Button>(idSet, b => b.Text == PanelsFixture.Text(LanguageString.cameraIdSetBtnSaveAndExitText));
+        ids[0].Value = 1;
+        ids[1].Value = 1;
+        bool warned = false;
+        PanelsFixture.OnDialog(dlg => { warned = true; dlg.Close(); });
+        save.PerformClick();
+        Assert.True(warned);
+        Assert.Equal(new[] { 0, 1 }, Common.UserConfig.CameraSortIdx.Take(2));
+        Assert.True(idSet.Visible);
+        ids[0].Value = 2;
+        save.PerformClick();
+        Assert.Equal(new[] { 1, 0 }, Common.UserConfig.CameraSortIdx.Take(2));
+        Assert.True(Common.UserConfig.SetCameraIdFlag);
+        Assert.Equal(new[] { 1, 0 }, SavedConfig().CameraSortIdx.Take(2));
+        Common.UserConfig.initCameraSortIdx();
+        Common.UserConfig.currentCameraNum = 1;
+        PanelsFixture.Pump(() => !idSet.Visible);
+    }
+
+    [Fact]
+    public void ManualDetectOkRepliesTheMovedMarkToTheHost()
+    {
+        PanelsFixture.Pump(() => { try { PanelsFixture.Post("getReplies"); return true; } catch (WebException) { return false; } });
+        PanelsFixture.Post("frmChange " + (int)TfrmType.eManualDetectView);
+        frmManualDetect manual = CommonFrm.FfrmManualDetect;
+        PanelsFixture.Pump(() => manual.Visible);
+        PanelsFixture.Find<Button>(manual, b => b.Text == "→").PerformClick();
+        PanelsFixture.Find<Button>(manual, b => b.Text == PanelsFixture.Text(LanguageString.manualBtnOKText)).PerformClick();
+        Assert.Contains("replyManualDetectRes true 105 100 0 0", PanelsFixture.Post("getReplies"));
+        PanelsFixture.Pump(() => !manual.Visible);
+        Assert.False(manual.Visible);
+        Assert.Equal(105, Common.UserConfig.manualDetecteX);
+        Common.UserConfig.manualDetecteX = 100;
+    }
+
+    [Fact]
+    public void ParaSetMenuDialogSavesWhatItShows()
+    {
+        PanelsFixture.OnDialog(dlg =>
+        {
+            PanelsFixture.Field<NumericUpDown>(dlg, "nudValidScore").Value = 77;
+            PanelsFixture.Field<RadioButton>(dlg, "rdCamerasDetecteOrder").Checked = true;
+            PanelsFixture.Field<NumericUpDown>(dlg, "nudTestTimes").Value = 9;
+            PanelsFixture.Find<Button>(dlg, b => b.Text == PanelsFixture.Text(LanguageString.paraSetBtnSaveAndExitText)).PerformClick();
+        });
+        PanelsFixture.Field<ToolStripMenuItem>(mFix.Main, "参数设置ToolStripMenuItem").PerformClick();
+        TUserConfig saved = SavedConfig();
+        Assert.Equal(new[] { 77, 1, 9 }, new[] { Common.UserConfig.FValidScore, Common.UserConfig.camerasDetecteMethod, Common.UserConfig.DetectTestTimes });
+        Assert.Equal(new[] { 77, 1, 9 }, new[] { saved.FValidScore, saved.camerasDetecteMethod, saved.DetectTestTimes });
+        Common.UserConfig = new TUserConfig();
+    }
+
+    [Fact]
+    public void BlobOptionsReachTheEngineAndSaveAndLoad()
+    {
+        Control editor = PanelsFixture.Find<TableLayoutPanel>(CommonFrm.FfrmTargetDetect, p => p.Controls.OfType<Label>().Any(l => l.Text == PanelsFixture.Text(LanguageString.targetDetectCellWidthText)));
+        Label label = PanelsFixture.Find<Label>(editor, l => l.Text == PanelsFixture.Text(LanguageString.targetDetectCellWidthText));
+        ((NumericUpDown)((TableLayoutPanel)editor).GetControlFromPosition(1, ((TableLayoutPanel)editor).GetRow(label))).Value = 123;
+        Assert.Equal(123, Common.ModelSystem.getTargetDetectPara().mFPara.blobDetectOptions.cellWidth);
+        PanelsFixture.Find<Button>(CommonFrm.FfrmTargetDetect, b => b.Text == PanelsFixture.Text(LanguageString.targetDetectbtnSaveOptionsText)).PerformClick();
+        Common.mFCurrentDetectConfig = new TTargetDetectCSharp();
+        new BlobDetectUIBuilder().LoadConfig();
+        Assert.Equal(123, Common.mFCurrentDetectConfig.mFPara.blobDetectOptions.cellWidth);
+        File.Delete(BlobDetectUIBuilder.ConfigFile);
+    }
+}
