@@ -754,7 +754,7 @@ namespace PririRa
         {
             // Only blob detection results are drawn; any other detect type returns with nothing
             // drawn.
-            if (detectRes.mDetType != EDetectType.DET_Blob) return;
+            if (detectRes.mDetType != TDetectTypeCSharp.eBlob) return;
             // 绘制轮廓（blobPoints）
             if (detectRes.mTargetDetectRes.mBlobPoints != null)
             {
