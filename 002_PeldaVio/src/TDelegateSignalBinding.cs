@@ -77,11 +77,16 @@ public class TDelegateSignalBinding : IDisposable
         Module1.signal_connect_common((CommonSignal*) ((byte*) Module1.SignalManage() + 80), funcptr);
     }
 
+    private signal_mouseLocate mMouseLocate;
+
     public unsafe void connect_mouseLocate(signal_mouseLocate aFunction)
     {
         IntPtr localPtr;
         void* funcptr;
-        localPtr = Marshal.GetFunctionPointerForDelegate(aFunction);
+        // Mono cannot marshal a delegate with several targets (the program binds two), so one
+        // kept-alive delegate calls them all.
+        mMouseLocate = new signal_mouseLocate(aFunction.Invoke);
+        localPtr = Marshal.GetFunctionPointerForDelegate(mMouseLocate);
         funcptr = (void*) localPtr;
         Module1.signal_connect_view((ViewSignal*) ((byte*) Module1.SignalManage() + 128), funcptr);
     }

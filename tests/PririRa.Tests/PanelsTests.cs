@@ -131,7 +131,7 @@ public class PanelsTests : IClassFixture<PanelsFixture>
         frmCameraSet set = CommonFrm.FfrmCameraSet;
         PanelsFixture.Pump(() => set.Visible);
         PanelsFixture.Field<CheckBox>(set, "chkReverseX").Checked = true;
-        PanelsFixture.Field<NumericUpDown>(set, "nudFrameRate").Value = 12;
+        PanelsFixture.Field<NumericUpDown>(set, "nudFrameRate").Value = 2;
         PanelsFixture.Find<Button>(set, b => b.Text == PanelsFixture.Text(LanguageString.cameraParaBtnRotationText)).PerformClick();
         PanelsFixture.Find<Button>(set, b => b.Text == PanelsFixture.Text(LanguageString.cameraSetBtnOKText)).PerformClick();
         PanelsFixture.Pump(() => !set.Visible);
@@ -139,7 +139,7 @@ public class PanelsTests : IClassFixture<PanelsFixture>
         Assert.False(set.Visible);
         Assert.True(saved.needReverseX && Common.UserConfig.cameraConfig[0].cameraPara.needReverseX);
         Assert.Equal(90, saved.rotation);
-        Assert.Equal(12, saved.showFrameRate);
+        Assert.Equal(2, saved.showFrameRate);
         Common.UserConfig.cameraConfig[0].cameraPara = new CyvoZo.TCameraPara();
     }
 
