@@ -30,7 +30,7 @@ namespace PririRa
             int lang = Common.UserConfig.languageType;
             this.Dock = DockStyle.Fill;
             this.Width = 200;
-            TableLayoutPanel panel = new TableLayoutPanel() { Dock = DockStyle.Fill, ColumnCount = 2, RowCount = 12 };
+            TableLayoutPanel panel = new TableLayoutPanel() { Dock = DockStyle.Top, AutoSize = true, ColumnCount = 2, RowCount = 12 };
             panel.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 50F));
             panel.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 50F));
 

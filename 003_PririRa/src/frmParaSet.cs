@@ -22,7 +22,7 @@ namespace PririRa
             this.StartPosition = FormStartPosition.Manual;
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
             this.MaximizeBox = this.MinimizeBox = false;
-            this.ClientSize = new Size(330, 600);
+            this.ClientSize = new Size(350, 680);
             mPanel = new FlowLayoutPanel() { Dock = DockStyle.Fill, FlowDirection = FlowDirection.TopDown, AutoScroll = true, WrapContents = false };
             nudSaveImgInternal = addNud(mPanel, LanguageString.paraSetLbSaveImgInternalText[lang], 0, 1440, 1);
             chkExpertRights = addChk(mPanel, LanguageString.paraSetChkExpertRightsText[lang]);
@@ -30,19 +30,19 @@ namespace PririRa
             chkExternalOpenShowControl = addChk(mPanel, LanguageString.paraSetChkExternalOpenShowControlText[lang]);
             chkMarkWithLightPara = addChk(mPanel, LanguageString.paraSetChkMarkWithLightParaText[lang]);
             chkMultiCamShowOneView = addChk(mPanel, LanguageString.paraSetChkMultiCamShowOneViewText[lang]);
-            FlowLayoutPanel gb = addGroup(LanguageString.paraSetGbDetParaText[lang]);
+            FlowLayoutPanel gb = addGroup(LanguageString.paraSetGbDetParaText[lang], 1);
             nudValidScore = addNud(gb, LanguageString.paraSetLblValidScoreText[lang], 0, 100, 0);
-            gb = addGroup(LanguageString.paraSetGbMutiDetMethodText[lang]);
+            gb = addGroup(LanguageString.paraSetGbMutiDetMethodText[lang], 2);
             rdCamerasDetecteSameTime = new RadioButton() { AutoSize = true, Text = LanguageString.paraSetRdCamerasDetecteSameTimeText[lang] };
             rdCamerasDetecteOrder = new RadioButton() { AutoSize = true, Text = LanguageString.paraSetRdCamerasDetecteOrderText[lang] };
             gb.Controls.Add(rdCamerasDetecteSameTime);
             gb.Controls.Add(rdCamerasDetecteOrder);
-            gb = addGroup(LanguageString.paraSetGbCameraNumText[lang]);
+            gb = addGroup(LanguageString.paraSetGbCameraNumText[lang], 1);
             nudCameraNum = addNud(gb, LanguageString.paraSetLblCameraNumText[lang], 1, Common.GMaxCameraCount, 0);
-            gb = addGroup(LanguageString.paraSetGbShowLowPixText[lang]);
+            gb = addGroup(LanguageString.paraSetGbShowLowPixText[lang], 2);
             chkShowLowPix = addChk(gb, LanguageString.paraSetGbShowLowPixText[lang]);
             nudLowScale = addNud(gb, LanguageString.paraSetLblLowScaleText[lang], 1, 16, 0);
-            gb = addGroup(LanguageString.paraSetGbTestDetectText[lang]);
+            gb = addGroup(LanguageString.paraSetGbTestDetectText[lang], 3);
             chkTestDetect = addChk(gb, LanguageString.paraSetGbTestDetectText[lang]);
             nudTestTimes = addNud(gb, LanguageString.paraSetLabelTimesText[lang], 1, 100000, 0);
             nudTestCamIdx = addNud(gb, LanguageString.paraSetLblDetTestCamIdxText[lang], 1, Common.GMaxCameraCount, 0);
@@ -58,10 +58,10 @@ namespace PririRa
             loadPara();
         }
 
-        private FlowLayoutPanel addGroup(string aText)
+        private FlowLayoutPanel addGroup(string aText, int aRows)
         {
-            GroupBox gb = new GroupBox() { Text = aText, Width = 300, AutoSize = true };
-            FlowLayoutPanel inner = new FlowLayoutPanel() { Dock = DockStyle.Fill, FlowDirection = FlowDirection.TopDown, AutoSize = true, WrapContents = false };
+            GroupBox gb = new GroupBox() { Text = aText, Width = 310, Height = 24 + aRows * 30 };
+            FlowLayoutPanel inner = new FlowLayoutPanel() { Dock = DockStyle.Fill, FlowDirection = FlowDirection.TopDown, WrapContents = false };
             gb.Controls.Add(inner);
             mPanel.Controls.Add(gb);
             return inner;

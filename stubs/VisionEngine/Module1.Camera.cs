@@ -180,7 +180,10 @@ internal static unsafe partial class Module1
         Bitmap frame;
         if (File.Exists(path))
         {
-            using (Bitmap file = new Bitmap(path))
+            // Read through File (MONO_IOMAP maps the program's backslashes there; libgdiplus would
+            // not find the file by name).
+            using (MemoryStream stream = new MemoryStream(File.ReadAllBytes(path)))
+            using (Bitmap file = new Bitmap(stream))
             {
                 frame = file.Clone(new Rectangle(0, 0, file.Width, file.Height), PixelFormat.Format24bppRgb);
             }
