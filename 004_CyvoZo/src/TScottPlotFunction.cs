@@ -12,6 +12,7 @@ using NPOI.POIFS.FileSystem;
 using NPOI.SS.UserModel;
 using NPOI.XSSF.UserModel;
 using ScottPlot;
+using LineStyle = ScottPlot.LineStyle;
 
 namespace CyvoZo {
 
