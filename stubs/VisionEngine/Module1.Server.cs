@@ -46,7 +46,11 @@ internal static unsafe partial class Module1
             while (true)
             {
                 TcpClient client = mListener.AcceptTcpClient();
-                ThreadPool.QueueUserWorkItem(_ => Serve(client));
+                ThreadPool.QueueUserWorkItem(_ =>
+                {
+                    try { Serve(client); }
+                    catch (IOException) { } // the host dropped the connection
+                });
             }
         }) { IsBackground = true, Name = "VisionServer" }.Start();
     }
