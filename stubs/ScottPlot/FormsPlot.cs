@@ -1,4 +1,4 @@
-// Stand-in for ScottPlot.WinForms 4.1 (see Plot.cs): FormsPlot shows the rendered plot in a PictureBox
+// Stand-in for ScottPlot.WinForms 4.1 (see Plot.cs): FormsPlot paints the rendered plot on a PictureBox
 // (Controls[1]) and raises its own mouse events for it; left drag pans or drags a draggable line, the wheel
 // zooms, right click raises RightClicked. FormsPlotViewer and PlotObjectEditor are its two windows.
 using System;
@@ -17,6 +17,7 @@ namespace ScottPlot
         public event EventHandler RightClicked;
         public event EventHandler AxesChanged;
         readonly PictureBox surface = new PictureBox { Dock = DockStyle.Fill };
+        Bitmap rendered;
         Point mouse, down;
         IDraggable dragging;
         AxisLimits lastLimits;
@@ -27,6 +28,7 @@ namespace ScottPlot
             Controls.Add(new RichTextBox { Visible = false });
             Controls.Add(surface);
             RightClicked += DefaultRightClickEvent;
+            surface.Paint += (s, e) => { if (rendered != null) e.Graphics.DrawImageUnscaled(rendered, 0, 0); };
             surface.MouseEnter += (s, e) => Focus();
             surface.MouseDown += (s, e) =>
             {
@@ -100,9 +102,10 @@ namespace ScottPlot
         {
             if (rendering && skipIfCurrentlyRendering) return;
             rendering = true;
-            Image old = surface.Image;
-            surface.Image = Plot.Render(Math.Max(1, surface.Width), Math.Max(1, surface.Height));
+            Bitmap old = rendered;
+            rendered = Plot.Render(Math.Max(1, surface.Width), Math.Max(1, surface.Height));
             old?.Dispose();
+            surface.Invalidate();
             rendering = false;
             AxisLimits limits = Plot.GetAxisLimits();
             if (limits.Equals(lastLimits)) return;
