@@ -180,7 +180,9 @@ internal static unsafe partial class Module1
         Bitmap frame;
         if (File.Exists(path))
         {
-            using (Bitmap file = new Bitmap(path))
+            // Read through a stream: libgdiplus opens a file name itself, without Mono's path mapping.
+            using (MemoryStream data = new MemoryStream(File.ReadAllBytes(path)))
+            using (Bitmap file = new Bitmap(data))
             {
                 frame = file.Clone(new Rectangle(0, 0, file.Width, file.Height), PixelFormat.Format24bppRgb);
             }
