@@ -77,15 +77,15 @@ public class TDelegateSignalBinding : IDisposable
         Module1.signal_connect_common((CommonSignal*) ((byte*) Module1.SignalManage() + 80), funcptr);
     }
 
-    private signal_mouseLocate mMouseLocate;
+    // frmMain binds two views to mouseLocate; Mono makes no function pointer for a delegate with
+    // several targets, so a one-target wrapper is passed and kept alive here.
+    private static signal_mouseLocate mMouseLocate;
 
     public unsafe void connect_mouseLocate(signal_mouseLocate aFunction)
     {
         IntPtr localPtr;
         void* funcptr;
-        // Mono cannot marshal a delegate with several targets (the program binds two), so one
-        // kept-alive delegate calls them all.
-        mMouseLocate = new signal_mouseLocate(aFunction.Invoke);
+        mMouseLocate = aFunction.Invoke;
         localPtr = Marshal.GetFunctionPointerForDelegate(mMouseLocate);
         funcptr = (void*) localPtr;
         Module1.signal_connect_view((ViewSignal*) ((byte*) Module1.SignalManage() + 128), funcptr);

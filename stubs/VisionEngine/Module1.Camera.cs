@@ -180,10 +180,9 @@ internal static unsafe partial class Module1
         Bitmap frame;
         if (File.Exists(path))
         {
-            // Read through File (MONO_IOMAP maps the program's backslashes there; libgdiplus would
-            // not find the file by name).
-            using (MemoryStream stream = new MemoryStream(File.ReadAllBytes(path)))
-            using (Bitmap file = new Bitmap(stream))
+            // Read through a stream: libgdiplus opens a file name itself, without Mono's path mapping.
+            using (MemoryStream data = new MemoryStream(File.ReadAllBytes(path)))
+            using (Bitmap file = new Bitmap(data))
             {
                 frame = file.Clone(new Rectangle(0, 0, file.Width, file.Height), PixelFormat.Format24bppRgb);
             }
