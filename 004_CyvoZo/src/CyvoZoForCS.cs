@@ -700,17 +700,17 @@ class bcsHTTPServer
 		public void start(System.Net.Sockets.Socket aSocket)
 		{
 			mSocket = aSocket;
+			// The client's remote port is its id; sendData picks the connection by this number.
+			// It is set before the receive thread starts, which hands it to the callback.
+			mPort = (int)((System.Net.IPEndPoint)mSocket.RemoteEndPoint).Port;
 			mReceiveThread = new System.Threading.Thread(doReceiveWork);
 			mReceiveThread.IsBackground = true;
 			mReceiveThread.Start();
-
-			// The client's remote port is its id; sendData picks the connection by this number.
-			mPort = (int)((System.Net.IPEndPoint)mSocket.RemoteEndPoint).Port;
 		}
 
 		public bool isConnected()
 		{
-			return mSocket.Connected;
+			return mSocket != null && mSocket.Connected;
 		}
 		public int IPcom
 		{
@@ -914,10 +914,11 @@ class bcsHTTPServer
 
 			TReceiveThread receiveThread = new TReceiveThread();
 			receiveThread.BufferSize = mMaxBufferSize;
-			receiveThread.start(clientSocket);
+			// Listed before its thread starts, so a reply sent from the first callback finds it.
 			// Connections are never removed from the list; sendData skips those no longer
 			// connected.
 			mReceiveThreads.Add(receiveThread);
+			receiveThread.start(clientSocket);
 		}
 
 	}

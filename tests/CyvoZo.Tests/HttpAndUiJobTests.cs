@@ -42,6 +42,17 @@ public class HttpAndUiJobTests : IDisposable
         Assert.Equal("echo:{\"a\":1}", bcsHTTPClient.Post("http://127.0.0.1:" + port + "/", "{\"a\":1}"));
         Assert.Equal("{\"a\":1}", got);
         Assert.False(new bcsHTTPServer(port).startSever());
+        // A client such as curl sends headers and body in one packet, so the callback runs as soon
+        // as the connection is accepted; the reply must still find that client.
+        for (int i = 0; i < 10; i++)
+            using (var client = new TcpClient("127.0.0.1", port))
+            {
+                byte[] request = Encoding.ASCII.GetBytes("POST / HTTP/1.1\r\nHost: 127.0.0.1\r\nContent-Length: 1\r\n\r\n" + i);
+                client.GetStream().Write(request, 0, request.Length);
+                client.ReceiveTimeout = 3000;
+                var reply = new StreamReader(client.GetStream()).ReadLine();
+                Assert.Equal("HTTP/1.1 200 OK", reply);
+            }
     }
 
     // A GET has no body, and bcsHTTPServer waits for one before it calls back, so Get is checked
