@@ -48,17 +48,17 @@ static class Program
             string pw = new TPasswordInputDialog("Password").showInputDialog(form);
             bcs.appShowMessage(pw == "Cancel!" ? "password cancelled" : "password of " + pw.Length + " characters", pw == "Cancel!" ? 1 : 2);
         });
-        AddButton("Zip the DLLs here", () =>
+        AddButton("Zip its DLLs", () =>
         {
-            var dlls = bcs.getFileList(Environment.CurrentDirectory, ".dll");
+            var dlls = bcs.getFileList(AppDomain.CurrentDomain.BaseDirectory, ".dll");
             string zip = Path.Combine(Path.GetTempPath(), "cyvozo-" + bcs.getCurrentTime(2) + ".zip");
             bcs.compressFilesAndFolders(zip, null, dlls.ToArray());
             bcs.appShowMessage(dlls.Count + " files zipped into " + zip, 2);
         });
         AddButton("Save console", () =>
         {
-            console.saveLogToFile(Path.Combine(Environment.CurrentDirectory, "log", "console.txt"));
-            bcs.appShowMessage("console saved to log/console.txt", 0);
+            console.saveLogToFile(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "log", "console.txt"));
+            bcs.appShowMessage("console saved to log/console.txt next to the program", 0);
         });
 
         form.Shown += (s, e) =>

@@ -1,5 +1,5 @@
 // A log panel for a WinForms program: valreVo's LogView shows what LogView.Log and
-// bcs.appShowMessage send, coloured by level, and the backend saves it under ./log.
+// bcs.appShowMessage send, coloured by level, and the backend saves it under log/ next to the program.
 using System;
 using System.Drawing;
 using System.IO;
@@ -12,7 +12,7 @@ static class Program
     [STAThread]
     static void Main()
     {
-        LogView.InitSaving(Path.Combine(Environment.CurrentDirectory, "log"));
+        LogView.InitSaving(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "log"));
         LogView.SetSavingLogLevel(LogLevel.eDebug);
 
         var form = new Form { Text = "LogView example (Ctrl+S saves the shown log)", ClientSize = new Size(720, 400) };
