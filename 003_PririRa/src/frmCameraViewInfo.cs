@@ -318,7 +318,9 @@ namespace PririRa
                 int idx = Common.UserConfig.CameraSortIdx[mFCameraView.CameraIdx] + 1;
                 string sName = idx.ToString("d1");
                 
-                img.Save(simulatePath + "\\test" + sName + ".bmp", System.Drawing.Imaging.ImageFormat.Bmp);
+                // Saved through a stream: libgdiplus writes a file name itself, without Mono's path mapping.
+                using (System.IO.FileStream aFile = System.IO.File.Create(simulatePath + "\\test" + sName + ".bmp"))
+                    img.Save(aFile, System.Drawing.Imaging.ImageFormat.Bmp);
                 Common.VisionSystem.reConnectCamra(mFCameraView.CameraIdx);
             }
         }

@@ -291,6 +291,10 @@ namespace PririRa
                 frmMasterPanel.Location = new System.Drawing.Point(0, 0);
                 frmMasterPanel.Height += 24;
                 frmMasterPanel.Anchor = ((AnchorStyles)((((AnchorStyles.Top | AnchorStyles.Bottom) | AnchorStyles.Left) | AnchorStyles.Right)));
+                // The cells it covers are emptied first: Mono's table layout throws on overlapping
+                // cells.
+                frmMainPanel.Controls.Remove(tableLayoutPanel_UserControl);
+                frmMainPanel.Controls.Remove(CommonFrm.FfrmStatusBar);
                 frmMainPanel.SetRowSpan(cameraViewAndLogPanel, 2);//跨越两行
                 frmMainPanel.SetColumnSpan(cameraViewAndLogPanel, 2);//跨越两列
                 frmMainPanel.MinimumSize = new Size(0, 0);
