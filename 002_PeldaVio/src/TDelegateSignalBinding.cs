@@ -77,11 +77,16 @@ public class TDelegateSignalBinding : IDisposable
         Module1.signal_connect_common((CommonSignal*) ((byte*) Module1.SignalManage() + 80), funcptr);
     }
 
+    // frmMain binds two views to mouseLocate; Mono makes no function pointer for a delegate with
+    // several targets, so a one-target wrapper is passed and kept alive here.
+    private static signal_mouseLocate mMouseLocate;
+
     public unsafe void connect_mouseLocate(signal_mouseLocate aFunction)
     {
         IntPtr localPtr;
         void* funcptr;
-        localPtr = Marshal.GetFunctionPointerForDelegate(aFunction);
+        mMouseLocate = aFunction.Invoke;
+        localPtr = Marshal.GetFunctionPointerForDelegate(mMouseLocate);
         funcptr = (void*) localPtr;
         Module1.signal_connect_view((ViewSignal*) ((byte*) Module1.SignalManage() + 128), funcptr);
     }

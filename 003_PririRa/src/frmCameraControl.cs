@@ -19,6 +19,9 @@ namespace PririRa
         /// </summary>
         public void changeCurCamID(int aCamIdx)
         {
+            Common.UserConfig.currentCamID = aCamIdx;
+            if (Common.UserConfig.multiCamShowOneView)
+                CommonFrm.FfrmCameraView.BeginInvoke(new Action(() => CommonFrm.FfrmCameraView.ShowOneCameraView(aCamIdx)));
         }
     }
 }

@@ -211,7 +211,9 @@ namespace PririRa
             TUserConfig.saveToFile(Common.UserConfig, Common.GAppConfigPath);
 
             logStorageProtection(20);
-            Application.Exit();
+            // Mono raises FormClosing again from Application.Exit and, unlike .NET, does not stop
+            // the re-entry.
+            if (e.CloseReason != CloseReason.ApplicationExitCall) Application.Exit();
         }
 
         #region 键盘事件
@@ -280,7 +282,7 @@ namespace PririRa
             tableLayoutPanel_CameraControl.Controls.Add(CommonFrm.FfrmCameraControl);//相机控制窗体
          
             frmMainPanel.RowStyles[1].Height = CommonFrm.FfrmStatusBar.Height;
-            frmMainPanel.Controls.Add(CommonFrm.FfrmStatusBar);//状态信息更新窗体
+            frmMainPanel.Controls.Add(CommonFrm.FfrmStatusBar, 0, 1);//状态信息更新窗体
             frmMainPanel.SetColumnSpan(CommonFrm.FfrmStatusBar, 2);//跨越两列
             // When embedded in another process, the menu is hidden and the panel is moved up and
             // made 24 px taller, the designer height of the menu strip. The camera and log panel

@@ -417,13 +417,14 @@ namespace PririRa
 
         /// <summary>
         /// Rebuilds the list and its icons from the model database. It returns false, and changes
-        /// nothing, while the list is hidden.
+        /// nothing, while the list is hidden in a standalone start.
         /// </summary>
         public bool UpdateModelListView()
         {
             try
             {
-                if (ModelListView.Visible == true)
+                // A host hides this panel for good but edits and deletes templates by id in this list.
+                if (ModelListView.Visible == true || Common.IsOpenedByProcess)
                 {
                     ModelListView.BeginUpdate();
                     ModelListView.Items.Clear();
@@ -681,6 +682,9 @@ namespace PririRa
         {
             this.BeginInvoke(new Action(() =>
             {
+                // Mono keeps no ListView selection before the list has a window, and in host mode
+                // this panel is hidden before it gets one; reading Handle creates it.
+                IntPtr aListHandle = ModelListView.Handle;
                 foreachListView(aID);
                 btnModelDelete_Click(null, null);
             }));

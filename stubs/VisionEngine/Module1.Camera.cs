@@ -180,7 +180,8 @@ internal static unsafe partial class Module1
         Bitmap frame;
         if (File.Exists(path))
         {
-            using (Bitmap file = new Bitmap(path))
+            using (Stream stream = File.OpenRead(path)) // libgdiplus opens a path itself, without MONO_IOMAP
+            using (Bitmap file = new Bitmap(stream))
             {
                 frame = file.Clone(new Rectangle(0, 0, file.Width, file.Height), PixelFormat.Format24bppRgb);
             }
