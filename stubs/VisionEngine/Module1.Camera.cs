@@ -180,8 +180,7 @@ internal static unsafe partial class Module1
         Bitmap frame;
         if (File.Exists(path))
         {
-            using (Stream stream = File.OpenRead(path)) // libgdiplus opens a path itself, without MONO_IOMAP
-            using (Bitmap file = new Bitmap(stream))
+            using (Bitmap file = new Bitmap(new MemoryStream(File.ReadAllBytes(path))))
             {
                 frame = file.Clone(new Rectangle(0, 0, file.Width, file.Height), PixelFormat.Format24bppRgb);
             }
