@@ -128,6 +128,7 @@ namespace PririRa.Tests
                 Ui.Join(10000);
             }
             ResetStatics();
+            Common.IsOpenedByProcess = false;
             Directory.Delete(Dir, true);
         }
     }
