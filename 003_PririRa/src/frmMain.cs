@@ -282,6 +282,8 @@ namespace PririRa
             tableLayoutPanel_CameraControl.Controls.Add(CommonFrm.FfrmCameraControl);//相机控制窗体
          
             frmMainPanel.RowStyles[1].Height = CommonFrm.FfrmStatusBar.Height;
+            // A fixed cell: Mono's table layout throws when the host layout spans over an
+            // auto-placed control.
             frmMainPanel.Controls.Add(CommonFrm.FfrmStatusBar, 0, 1);//状态信息更新窗体
             frmMainPanel.SetColumnSpan(CommonFrm.FfrmStatusBar, 2);//跨越两列
             // When embedded in another process, the menu is hidden and the panel is moved up and
@@ -293,10 +295,6 @@ namespace PririRa
                 frmMasterPanel.Location = new System.Drawing.Point(0, 0);
                 frmMasterPanel.Height += 24;
                 frmMasterPanel.Anchor = ((AnchorStyles)((((AnchorStyles.Top | AnchorStyles.Bottom) | AnchorStyles.Left) | AnchorStyles.Right)));
-                // The cells it covers are emptied first: Mono's table layout throws on overlapping
-                // cells.
-                frmMainPanel.Controls.Remove(tableLayoutPanel_UserControl);
-                frmMainPanel.Controls.Remove(CommonFrm.FfrmStatusBar);
                 frmMainPanel.SetRowSpan(cameraViewAndLogPanel, 2);//跨越两行
                 frmMainPanel.SetColumnSpan(cameraViewAndLogPanel, 2);//跨越两列
                 frmMainPanel.MinimumSize = new Size(0, 0);
