@@ -330,7 +330,8 @@ internal static class Detection
     }
 
     /// <summary>
-    /// The grid cells as quadrilaterals (top-left, top-right, bottom-right, bottom-left) of
+    /// The grid cells as quadrilaterals (bottom-left, top-left, top-right, bottom-right, the
+    /// corner order of the engine's rotated rectangles that the program draws from) of
     /// cellWidth x cellHeight around the centre of a aW x aH image, turned by cellAngle degrees:
     /// 9 cells row by row, or 5 cells in the order left, top, right, bottom, centre.
     /// </summary>
@@ -343,7 +344,7 @@ internal static class Detection
         else if (aGrid == TGridTypeCSharp.eNinePalace)
             for (int r = 0; r < 3; r++) for (int c = 0; c < 3; c++) rc.Add(new Point(c, r));
         double a = aOpt.cellAngle * Math.PI / 180, cos = Math.Cos(a), sin = Math.Sin(a);
-        double[,] corners = { { -0.5, -0.5 }, { 0.5, -0.5 }, { 0.5, 0.5 }, { -0.5, 0.5 } };
+        double[,] corners = { { -0.5, 0.5 }, { -0.5, -0.5 }, { 0.5, -0.5 }, { 0.5, 0.5 } };
         foreach (Point p in rc)
         {
             PointF[] quad = new PointF[4];

@@ -94,6 +94,10 @@ internal static partial class Module1
         loc.mY = c.Y + area.Y;
         float x0 = (float) loc.mX - aTpl.W / 2f, y0 = (float) loc.mY - aTpl.H / 2f;
         loc.mRotateRectPoints = new List<PointF> { new PointF(x0, y0), new PointF(x0 + aTpl.W, y0), new PointF(x0 + aTpl.W, y0 + aTpl.H), new PointF(x0, y0 + aTpl.H) };
+        // radius of the largest feature blob under the match (what a circle mark is drawn with)
+        GreyImage hit = aImg.Crop(Rectangle.Intersect(new Rectangle((int) x0, (int) y0, aTpl.W, aTpl.H), area));
+        List<TBlob> blobs = Detection.Blobs(Detection.Threshold(hit, Detection.Otsu(hit), aModel.mFPara.modelParameters.kFeatureColor), 1);
+        if (blobs.Count > 0) loc.mR = Math.Sqrt(blobs.Max(b => b.Area) / Math.PI);
         return loc;
     }
 

@@ -203,6 +203,6 @@ public class ModelDetectTests : IDisposable
         Assert.DoesNotContain(new Point(238, 68), square);
         Assert.Equal(new[] { 1, 0, 1, 0, 1, 0, 0, 0, 0 }, blobs.mCounts);
         Assert.Equal(9, blobs.mCellsPoints.Count);
-        Assert.Equal(new[] { new Point(30, 30), new Point(110, 30), new Point(110, 110), new Point(30, 110) }, blobs.mCellsPoints[0]);
+        Assert.Equal(new[] { new Point(30, 110), new Point(30, 30), new Point(110, 30), new Point(110, 110) }, blobs.mCellsPoints[0]);
     }
 }
