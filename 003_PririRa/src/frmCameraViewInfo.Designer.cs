@@ -119,7 +119,7 @@ namespace PririRa
             | System.Windows.Forms.AnchorStyles.Right)));
             this.lblDetecteRes.AutoSize = true;
             this.lblDetecteRes.Location = new System.Drawing.Point(280, 20);
-            this.lblDetecteRes.Margin = new System.Windows.Forms.Padding(3, 3, 3, 1);
+            this.lblDetecteRes.Margin = new System.Windows.Forms.Padding(3, 1, 3, 1);
             this.lblDetecteRes.Name = "lblDetecteRes";
             this.lblDetecteRes.Size = new System.Drawing.Size(271, 14);
             this.lblDetecteRes.TabIndex = 3;
@@ -132,7 +132,7 @@ namespace PririRa
             | System.Windows.Forms.AnchorStyles.Right)));
             this.lblDetecteTime.AutoSize = true;
             this.lblDetecteTime.Location = new System.Drawing.Point(3, 20);
-            this.lblDetecteTime.Margin = new System.Windows.Forms.Padding(3, 3, 3, 1);
+            this.lblDetecteTime.Margin = new System.Windows.Forms.Padding(3, 1, 3, 1);
             this.lblDetecteTime.Name = "lblDetecteTime";
             this.lblDetecteTime.Size = new System.Drawing.Size(271, 14);
             this.lblDetecteTime.TabIndex = 2;

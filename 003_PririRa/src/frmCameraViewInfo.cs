@@ -9,6 +9,7 @@ namespace PririRa
     public partial class frmCameraViewInfo : UserControl
     {
         public int paintTimes = 0;
+        private bool mResPainted = false;
 
         public frmCameraViewInfo()
         {
@@ -453,6 +454,12 @@ namespace PririRa
                 {
                     return;
                 }            
+                if (mResPainted && --paintTimes == 0)
+                {
+                    drawResString.Clear();
+                    detectRes.drawType = -1;
+                }
+                mResPainted = false;
                 mShowFrame = Common.VisionSystem.getActualImgFps(mFCameraView.CameraIdx);
                 calculateAverageFrame(mShowFrame);
                 mFCameraView.ShowImage(bitmap);
@@ -731,14 +738,8 @@ namespace PririRa
 
                     }
 
-                    // paintTimes is counted down only inside the positive branch, so it never goes
-                    // below zero here.
-                    paintTimes--;
-                    if (paintTimes == 0)
-                    {
-                        drawResString.Clear();
-                        detectRes.drawType = -1;
-                    }
+                    // 一帧会经多层透明图框重绘多次，结果的显示次数在新帧到来时计（UpdateImgTimer_Tick）
+                    mResPainted = true;
                 }
                 // The mutex is released only on the normal path; an exception inside the drawing
                 // skips this line.

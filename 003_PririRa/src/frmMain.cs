@@ -191,6 +191,8 @@ namespace PririRa
         /// </summary>
         private void frmMain_FormClosing(object sender, FormClosingEventArgs e)
         {
+            // Mono 的 Application.Exit 会再次引发本事件（.NET 不会），此时已保存，不再重入
+            if (e.CloseReason == CloseReason.ApplicationExitCall) return;
             var aModelPictureDir = Common.GAppCommonPath + "EVVIZA\\PririRa\\model\\modelPicture";
             if (!Directory.Exists(aModelPictureDir))
             {
@@ -436,6 +438,9 @@ namespace PririRa
                 {
                     menuStrip.Show();
                     frmMasterPanel.Show();
+                    // 模板编辑器保存时模板库列表不可见而未刷新，回到主界面时刷新并选中当前模板
+                    CommonFrm.FfrmMarkDetect.UpdateModelListView();
+                    CommonFrm.FfrmMarkDetect.foreachListView(Common.mFCurrentModel.mID);
                     HideCameraSetFrm();
                     CommonFrm.FfrmModelSet.Hide();
                     CommonFrm.FfrmManualDetect.Hide();

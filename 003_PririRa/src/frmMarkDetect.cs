@@ -795,7 +795,7 @@ namespace PririRa
         /// </summary>
         Bitmap getCircleROIPic(Bitmap aBitmap)
         {
-            using (var img = aBitmap)
+            using (var img = (Bitmap)aBitmap.Clone()) // 模板自身的图像仍被当前模板引用，不可释放
             {
                 Bitmap bmp = new Bitmap(img.Width, img.Height);
                 using (Graphics g = Graphics.FromImage(bmp))
