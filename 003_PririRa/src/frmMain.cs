@@ -192,6 +192,8 @@ namespace PririRa
         /// </summary>
         private void frmMain_FormClosing(object sender, FormClosingEventArgs e)
         {
+            // Mono 的 Application.Exit 会再次引发本事件（.NET 不会），此时已保存，不再重入
+            if (e.CloseReason == CloseReason.ApplicationExitCall) return;
             var aModelPictureDir = Common.GAppCommonPath + "EVVIZA\\PririRa\\model\\modelPicture";
             if (!Directory.Exists(aModelPictureDir))
             {
@@ -280,7 +282,9 @@ namespace PririRa
             tableLayoutPanel_CameraControl.Controls.Add(CommonFrm.FfrmCameraControl);//相机控制窗体
          
             frmMainPanel.RowStyles[1].Height = CommonFrm.FfrmStatusBar.Height;
-            frmMainPanel.Controls.Add(CommonFrm.FfrmStatusBar);//状态信息更新窗体
+            // A fixed cell: Mono's table layout throws when the host layout spans over an
+            // auto-placed control.
+            frmMainPanel.Controls.Add(CommonFrm.FfrmStatusBar, 0, 1);//状态信息更新窗体
             frmMainPanel.SetColumnSpan(CommonFrm.FfrmStatusBar, 2);//跨越两列
             // When embedded in another process, the menu is hidden and the panel is moved up and
             // made 24 px taller, the designer height of the menu strip. The camera and log panel
@@ -291,10 +295,6 @@ namespace PririRa
                 frmMasterPanel.Location = new System.Drawing.Point(0, 0);
                 frmMasterPanel.Height += 24;
                 frmMasterPanel.Anchor = ((AnchorStyles)((((AnchorStyles.Top | AnchorStyles.Bottom) | AnchorStyles.Left) | AnchorStyles.Right)));
-                // The cells it covers are emptied first: Mono's table layout throws on overlapping
-                // cells.
-                frmMainPanel.Controls.Remove(tableLayoutPanel_UserControl);
-                frmMainPanel.Controls.Remove(CommonFrm.FfrmStatusBar);
                 frmMainPanel.SetRowSpan(cameraViewAndLogPanel, 2);//跨越两行
                 frmMainPanel.SetColumnSpan(cameraViewAndLogPanel, 2);//跨越两列
                 frmMainPanel.MinimumSize = new Size(0, 0);
@@ -441,6 +441,9 @@ namespace PririRa
                 {
                     menuStrip.Show();
                     frmMasterPanel.Show();
+                    // 模板编辑器保存时模板库列表不可见而未刷新，回到主界面时刷新并选中当前模板
+                    CommonFrm.FfrmMarkDetect.UpdateModelListView();
+                    CommonFrm.FfrmMarkDetect.foreachListView(Common.mFCurrentModel.mID);
                     HideCameraSetFrm();
                     CommonFrm.FfrmModelSet.Hide();
                     CommonFrm.FfrmManualDetect.Hide();
