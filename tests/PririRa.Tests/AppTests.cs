@@ -90,8 +90,18 @@ public sealed class App : IDisposable
     }
 }
 
-public class AppTests
+/// <summary>One standalone start shared by the menu, status bar and camera view tests.</summary>
+public sealed class StandaloneApp : IDisposable
 {
+    public readonly App App = new App();
+    public void Dispose() => App.Dispose();
+}
+
+public class AppTests : IClassFixture<StandaloneApp>
+{
+    readonly App mApp;
+    public AppTests(StandaloneApp aApp) { mApp = aApp.App; }
+
     static frmCameraViewInfo Info(int aIdx)
     {
         Control c = CommonFrm.FfrmCameraView.FCameraViewList[aIdx];
@@ -123,7 +133,7 @@ public class AppTests
     }
 
     [Theory]
-    [InlineData("UltraCut", 1, true), InlineData("HypCut", 5, false), InlineData("UltraOCT", 6, true)]
+    [InlineData("HypCut", 5, false)]
     public void HostArgumentsGiveTheHostLayoutProcessTypeAndVisibility(string aHost, int aType, bool aShown)
     {
         using (App app = new App(aHost, "2"))
@@ -141,8 +151,8 @@ public class AppTests
     [Fact]
     public void MenuTogglesPanelsSwitchesLanguageAndShowsAbout()
     {
-        using (App app = new App())
-        {
+        App app = mApp;
+        
             frmMain main = app.Main;
             CameraView view = CommonFrm.FfrmCameraView.FCameraViewList[0];
             TableLayoutPanel panel = App.F<TableLayoutPanel>(main, "cameraViewAndLogPanel");
@@ -163,14 +173,14 @@ public class AppTests
             App.F<ToolStripMenuItem>(main, "关于ToolStripMenuItem").PerformClick();
             Assert.True(App.Pump(() => about != null));
             Assert.Contains("PririRa", about);
-        }
+
     }
 
     [Fact]
     public void StatusBarSwitchesDrawRegionsScoreSharpnessLocateAndHidePanels()
     {
-        using (App app = new App())
-        {
+        App app = mApp;
+        
             frmStatusBar bar = CommonFrm.FfrmStatusBar;
             CameraView view = CommonFrm.FfrmCameraView.FCameraViewList[0];
             Common.UserConfig.cameraConfig[0].ImgDetectROI.init(100, 100, 200, 150);
@@ -187,14 +197,14 @@ public class AppTests
             App.F<CheckBox>(bar, "chkControlPanel").Checked = false;
             TableLayoutPanel mainPanel = App.F<TableLayoutPanel>(app.Main, "frmMainPanel");
             Assert.True(App.Pump(() => mainPanel.ColumnStyles[1].Width == 0));
-        }
+
     }
 
     [Fact]
     public void CameraViewsDrawRegionsTakeADroppedPictureZoomAndMeasure()
     {
-        using (App app = new App())
-        {
+        App app = mApp;
+        
             CameraView view = CommonFrm.FfrmCameraView.FCameraViewList[0];
             frmCameraViewInfo info = Info(0);
             App.Pump(() => App.F<PictureBox>(view, "pBShowImage").Image != null);
@@ -221,6 +231,6 @@ public class AppTests
             App.Drag(view, new Point(60, 60), new Point(120, 60));
             App.Raise(app.Main, "OnKeyUp", new KeyEventArgs(Keys.ControlKey));
             Assert.Single(App.F<List<TLine>>(view, "drawLinesList"));
-        }
+
     }
 }

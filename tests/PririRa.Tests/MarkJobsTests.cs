@@ -11,7 +11,8 @@ using Xunit;
 /// The template (mark) and target (blob) jobs, driven through the panels frmMain shows, on camera 0
 /// showing a grey picture with a black disc (centre 320,240, radius 40) and a white plus.
 /// </summary>
-public class MarkJobsTests : IClassFixture<PanelsFixture>
+[Collection("Program")]
+public class MarkJobsTests
 {
     private static readonly Rectangle Disc = new Rectangle(260, 180, 120, 120), Plus = new Rectangle(90, 75, 60, 60), Plain = new Rectangle(450, 350, 60, 60);
     private readonly frmMarkDetect mMark = CommonFrm.FfrmMarkDetect;

@@ -96,7 +96,14 @@ public sealed class PanelsFixture : IDisposable
     }
 }
 
-public class PanelsTests : IClassFixture<PanelsFixture>
+/// <summary>
+/// One program start serves the panel and template tests, as one PririRa process serves its user.
+/// </summary>
+[CollectionDefinition("Program")]
+public class ProgramCollection : ICollectionFixture<PanelsFixture> { }
+
+[Collection("Program")]
+public class PanelsTests
 {
     private readonly PanelsFixture mFix;
 
