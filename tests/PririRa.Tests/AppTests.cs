@@ -29,24 +29,7 @@ public sealed class App : IDisposable
 
     public App(params string[] aArgs)
     {
-        if (Environment.GetEnvironmentVariable("PRIRIRA_VISION_PORT") == null)
-        {
-            TcpListener l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            Environment.SetEnvironmentVariable("PRIRIRA_VISION_PORT", ((IPEndPoint)l.LocalEndpoint).Port.ToString());
-            l.Stop();
-        }
-        foreach (FieldInfo f in typeof(CommonFrm).GetFields(BindingFlags.Static | BindingFlags.NonPublic).Where(f => typeof(Control).IsAssignableFrom(f.FieldType)))
-            f.SetValue(null, null);
-        foreach (FieldInfo f in typeof(Common).GetFields(BindingFlags.Static | BindingFlags.Public).Where(f => typeof(Delegate).IsAssignableFrom(f.FieldType)))
-            f.SetValue(null, null);
-        Common.GAppCommonPath = Dir;
-        Common.GAppConfigPath = Dir + "EVVIZA\\PririRa\\";
-        Common.GAppModelConfigPath = Dir + "EVVIZA\\PririRa\\model\\modelPicture\\";
-        Common.GAppDetectConfigPath = Dir + "EVVIZA\\PririRa\\model\\detectParams\\";
-        Common.ModelSystem.setGAppCommonPath(Dir);
-        Common.ModelSystem.initModelDataBase();
-        Common.UserConfig = TUserConfig.loadFromFile(Common.GAppConfigPath);
+        PanelsFixture.Prepare(Dir);
         Common.CalibrateConfig = TCalibrateConfig.loadFromFile(Common.GAppConfigPath);
         if (aArgs.Contains("English")) Common.UserConfig.languageType = 1;
         Common.GPririRaStr.InitCLRStr(Common.UserConfig.languageType);
@@ -152,27 +135,26 @@ public class AppTests : IClassFixture<StandaloneApp>
     public void MenuTogglesPanelsSwitchesLanguageAndShowsAbout()
     {
         App app = mApp;
-        
-            frmMain main = app.Main;
-            CameraView view = CommonFrm.FfrmCameraView.FCameraViewList[0];
-            TableLayoutPanel panel = App.F<TableLayoutPanel>(main, "cameraViewAndLogPanel");
-            App.F<ToolStripMenuItem>(main, "日志ToolStripMenuItem").PerformClick();
-            Assert.Equal(Common.UserConfig.showLogForm ? 70 : 0, panel.RowStyles[1].Height);
-            bool bar = Common.UserConfig.showCamMsgBar, cross = Common.UserConfig.showCrossCenterLine;
-            App.F<ToolStripMenuItem>(main, "信息栏ToolStripMenuItem").PerformClick();
-            App.F<ToolStripMenuItem>(main, "十字线ToolStripMenuItem").PerformClick();
-            Assert.Equal(!bar, Common.UserConfig.showCamMsgBar);
-            Assert.Equal(!cross, App.F<bool>(view, "_isPaintCrossLine"));
-            App.F<ToolStripMenuItem>(main, "英文ToolStripMenuItem").PerformClick();
-            Assert.Equal(1, Common.UserConfig.languageType);
-            Assert.Equal(CameraView.TLanguageType.eEnglish, view.LanguageType);
-            App.F<ToolStripMenuItem>(main, "中文ToolStripMenuItem").PerformClick();
-            Assert.Equal(CameraView.TLanguageType.eChinese, view.LanguageType);
-            string about = null;
-            PanelsFixture.OnDialog(dlg => { about = string.Join(" ", dlg.Controls.Cast<Control>().Select(c => c.Text)); dlg.Close(); });
-            App.F<ToolStripMenuItem>(main, "关于ToolStripMenuItem").PerformClick();
-            Assert.True(App.Pump(() => about != null));
-            Assert.Contains("PririRa", about);
+        frmMain main = app.Main;
+        CameraView view = CommonFrm.FfrmCameraView.FCameraViewList[0];
+        TableLayoutPanel panel = App.F<TableLayoutPanel>(main, "cameraViewAndLogPanel");
+        App.F<ToolStripMenuItem>(main, "日志ToolStripMenuItem").PerformClick();
+        Assert.Equal(Common.UserConfig.showLogForm ? 70 : 0, panel.RowStyles[1].Height);
+        bool bar = Common.UserConfig.showCamMsgBar, cross = Common.UserConfig.showCrossCenterLine;
+        App.F<ToolStripMenuItem>(main, "信息栏ToolStripMenuItem").PerformClick();
+        App.F<ToolStripMenuItem>(main, "十字线ToolStripMenuItem").PerformClick();
+        Assert.Equal(!bar, Common.UserConfig.showCamMsgBar);
+        Assert.Equal(!cross, App.F<bool>(view, "_isPaintCrossLine"));
+        App.F<ToolStripMenuItem>(main, "英文ToolStripMenuItem").PerformClick();
+        Assert.Equal(1, Common.UserConfig.languageType);
+        Assert.Equal(CameraView.TLanguageType.eEnglish, view.LanguageType);
+        App.F<ToolStripMenuItem>(main, "中文ToolStripMenuItem").PerformClick();
+        Assert.Equal(CameraView.TLanguageType.eChinese, view.LanguageType);
+        string about = null;
+        PanelsFixture.OnDialog(dlg => { about = string.Join(" ", dlg.Controls.Cast<Control>().Select(c => c.Text)); dlg.Close(); });
+        App.F<ToolStripMenuItem>(main, "关于ToolStripMenuItem").PerformClick();
+        Assert.True(App.Pump(() => about != null));
+        Assert.Contains("PririRa", about);
 
     }
 
@@ -180,23 +162,22 @@ public class AppTests : IClassFixture<StandaloneApp>
     public void StatusBarSwitchesDrawRegionsScoreSharpnessLocateAndHidePanels()
     {
         App app = mApp;
-        
-            frmStatusBar bar = CommonFrm.FfrmStatusBar;
-            CameraView view = CommonFrm.FfrmCameraView.FCameraViewList[0];
-            Common.UserConfig.cameraConfig[0].ImgDetectROI.init(100, 100, 200, 150);
-            Common.UserConfig.cameraConfig[0].ImgEvaRect.init(0, 0, 320, 240);
-            App.F<CheckBox>(bar, "chkDetRegion").Checked = true;
-            App.F<CheckBox>(bar, "chkEvaRegion").Checked = true;
-            Assert.Equal(new Rectangle(100, 100, 200, 150), view.DetectRegionOnPic);
-            Assert.Equal(new Rectangle(0, 0, 320, 240), view.EvaluateRegionOnPic);
-            Assert.True(App.Pump(() => App.F<ResizableRectangle>(view, "evaRegionRectangle").LabelDefinition.Text.Any(char.IsDigit)));
-            App.F<CheckBox>(bar, "chkAIseg").Checked = !Common.UserConfig.aiSegEnable;
-            Assert.True(Common.UserConfig.aiSegEnable);
-            App.F<Button>(bar, "btnMouseLocate").PerformClick();
-            Assert.Equal(CameraView.TFuncStatusCommand.cmd_MouseLocate, view.CurStatusCommand);
-            App.F<CheckBox>(bar, "chkControlPanel").Checked = false;
-            TableLayoutPanel mainPanel = App.F<TableLayoutPanel>(app.Main, "frmMainPanel");
-            Assert.True(App.Pump(() => mainPanel.ColumnStyles[1].Width == 0));
+        frmStatusBar bar = CommonFrm.FfrmStatusBar;
+        CameraView view = CommonFrm.FfrmCameraView.FCameraViewList[0];
+        Common.UserConfig.cameraConfig[0].ImgDetectROI.init(100, 100, 200, 150);
+        Common.UserConfig.cameraConfig[0].ImgEvaRect.init(0, 0, 320, 240);
+        App.F<CheckBox>(bar, "chkDetRegion").Checked = true;
+        App.F<CheckBox>(bar, "chkEvaRegion").Checked = true;
+        Assert.Equal(new Rectangle(100, 100, 200, 150), view.DetectRegionOnPic);
+        Assert.Equal(new Rectangle(0, 0, 320, 240), view.EvaluateRegionOnPic);
+        Assert.True(App.Pump(() => App.F<ResizableRectangle>(view, "evaRegionRectangle").LabelDefinition.Text.Any(char.IsDigit)));
+        App.F<CheckBox>(bar, "chkAIseg").Checked = !Common.UserConfig.aiSegEnable;
+        Assert.True(Common.UserConfig.aiSegEnable);
+        App.F<Button>(bar, "btnMouseLocate").PerformClick();
+        Assert.Equal(CameraView.TFuncStatusCommand.cmd_MouseLocate, view.CurStatusCommand);
+        App.F<CheckBox>(bar, "chkControlPanel").Checked = false;
+        TableLayoutPanel mainPanel = App.F<TableLayoutPanel>(app.Main, "frmMainPanel");
+        Assert.True(App.Pump(() => mainPanel.ColumnStyles[1].Width == 0));
 
     }
 
@@ -204,33 +185,32 @@ public class AppTests : IClassFixture<StandaloneApp>
     public void CameraViewsDrawRegionsTakeADroppedPictureZoomAndMeasure()
     {
         App app = mApp;
-        
-            CameraView view = CommonFrm.FfrmCameraView.FCameraViewList[0];
-            frmCameraViewInfo info = Info(0);
-            App.Pump(() => App.F<PictureBox>(view, "pBShowImage").Image != null);
-            App.F<Button>(info, "btnGetDetRegion").PerformClick();
-            App.Drag(view, new Point(50, 50), new Point(150, 120));
-            Assert.False(Common.UserConfig.cameraConfig[0].ImgDetectROI.toRectangle().IsEmpty);
+        CameraView view = CommonFrm.FfrmCameraView.FCameraViewList[0];
+        frmCameraViewInfo info = Info(0);
+        App.Pump(() => App.F<PictureBox>(view, "pBShowImage").Image != null);
+        App.F<Button>(info, "btnGetDetRegion").PerformClick();
+        App.Drag(view, new Point(50, 50), new Point(150, 120));
+        Assert.False(Common.UserConfig.cameraConfig[0].ImgDetectROI.toRectangle().IsEmpty);
 
-            string picture = Path.Combine(app.Dir, "drop.bmp");
-            using (Bitmap red = new Bitmap(320, 200))
-            {
-                using (Graphics g = Graphics.FromImage(red)) g.Clear(Color.Red);
-                red.Save(picture);
-            }
-            view.dragDropSignal(picture);
-            Assert.True(File.Exists(Common.GAppCommonPath + "EVVIZA\\PririRa\\test1.bmp"), "saved");
-            Assert.True(App.Pump(() => App.F<Label>(info, "lblImageSize").Text.EndsWith("320*200")), App.F<Label>(info, "lblImageSize").Text);
+        string picture = Path.Combine(app.Dir, "drop.bmp");
+        using (Bitmap red = new Bitmap(320, 200))
+        {
+            using (Graphics g = Graphics.FromImage(red)) g.Clear(Color.Red);
+            red.Save(picture);
+        }
+        view.dragDropSignal(picture);
+        Assert.True(File.Exists(Common.GAppCommonPath + "EVVIZA\\PririRa\\test1.bmp"), "saved");
+        Assert.True(App.Pump(() => App.F<Label>(info, "lblImageSize").Text.EndsWith("320*200")), App.F<Label>(info, "lblImageSize").Text);
 
-            PictureBox shown = App.F<PictureBox>(view, "pBShowImage");
-            int width = shown.Width;
-            typeof(CameraView).GetMethod("MouseWheelOnAllViewEvent", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, new object[] { view, new MouseEventArgs(MouseButtons.None, 0, 100, 100, 120) });
-            Assert.Equal((int)(width * 1.2), shown.Width);
+        PictureBox shown = App.F<PictureBox>(view, "pBShowImage");
+        int width = shown.Width;
+        typeof(CameraView).GetMethod("MouseWheelOnAllViewEvent", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, new object[] { view, new MouseEventArgs(MouseButtons.None, 0, 100, 100, 120) });
+        Assert.Equal((int)(width * 1.2), shown.Width);
 
-            App.Raise(app.Main, "OnKeyDown", new KeyEventArgs(Keys.ControlKey | Keys.Control));
-            App.Drag(view, new Point(60, 60), new Point(120, 60));
-            App.Raise(app.Main, "OnKeyUp", new KeyEventArgs(Keys.ControlKey));
-            Assert.Single(App.F<List<TLine>>(view, "drawLinesList"));
+        App.Raise(app.Main, "OnKeyDown", new KeyEventArgs(Keys.ControlKey | Keys.Control));
+        App.Drag(view, new Point(60, 60), new Point(120, 60));
+        App.Raise(app.Main, "OnKeyUp", new KeyEventArgs(Keys.ControlKey));
+        Assert.Single(App.F<List<TLine>>(view, "drawLinesList"));
 
     }
 }

@@ -23,6 +23,18 @@ public sealed class PanelsFixture : IDisposable
 
     public PanelsFixture()
     {
+        Prepare(Dir);
+        Main = new frmMain();
+        Main.Show();
+        Pump(() => Common.frmChange != null && Common.mouseLocate != null);
+    }
+
+    /// <summary>
+    /// The steps of Program.Main before frmMain: a free vision-server port, fresh shared panels and
+    /// handlers, the program's folders under aDir, the template database and the user config.
+    /// </summary>
+    public static void Prepare(string aDir)
+    {
         if (Environment.GetEnvironmentVariable("PRIRIRA_VISION_PORT") == null)
         {
             TcpListener l = new TcpListener(IPAddress.Loopback, 0);
@@ -34,16 +46,13 @@ public sealed class PanelsFixture : IDisposable
             f.SetValue(null, null);
         foreach (FieldInfo f in typeof(Common).GetFields(BindingFlags.Static | BindingFlags.Public).Where(f => typeof(Delegate).IsAssignableFrom(f.FieldType)))
             f.SetValue(null, null);
-        Common.GAppCommonPath = Dir;
-        Common.GAppConfigPath = Dir + "EVVIZA/PririRa/";
-        Common.GAppModelConfigPath = Dir + "EVVIZA/PririRa/model/modelPicture/";
-        Common.GAppDetectConfigPath = Dir + "EVVIZA/PririRa/model/detectParams/";
+        Common.GAppCommonPath = aDir;
+        Common.GAppConfigPath = aDir + "EVVIZA/PririRa/";
+        Common.GAppModelConfigPath = aDir + "EVVIZA/PririRa/model/modelPicture/";
+        Common.GAppDetectConfigPath = aDir + "EVVIZA/PririRa/model/detectParams/";
         Common.ModelSystem.setGAppCommonPath(Common.GAppCommonPath);
         Common.ModelSystem.initModelDataBase();
         Common.UserConfig = TUserConfig.loadFromFile(Common.GAppConfigPath);
-        Main = new frmMain();
-        Main.Show();
-        Pump(() => Common.frmChange != null && Common.mouseLocate != null);
     }
 
     public void Dispose()
