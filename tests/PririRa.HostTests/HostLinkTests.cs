@@ -64,6 +64,7 @@ namespace PririRa.Tests
             Common.UserConfig.showMainForm = true;
             BCClrLib.bcclr2cs.csUse.APPaddOrSetParamBool("FixModelDataBase", false);
             Common.UserConfig.currentCameraNum = 2;
+            Common.UserConfig.cpuUsage = 100; // 30 and 60 pin the whole test process to one or two cores
 
             ManualResetEvent shown = new ManualResetEvent(false);
             Ui = new Thread(() =>
@@ -143,7 +144,7 @@ namespace PririRa.Tests
     /// One test per host command: HTTP POST to the vision server, the signal bound in
     /// frmMain_FormShown, the program's action and its replies.
     /// </summary>
-    [TestCaseOrderer("PririRa.Tests.CloseExeLast", "PririRa.Tests")]
+    [TestCaseOrderer("PririRa.Tests.CloseExeLast", "PririRa.HostTests")]
     public class HostLinkTests : IClassFixture<HostedPririRa>
     {
         readonly HostedPririRa P;
@@ -165,6 +166,15 @@ namespace PririRa.Tests
             string text = "";
             Until(() => (text += P.Post("getReplies")).Contains("replyGetModelDone "));
             return int.Parse(text.Split('\n').First(l => l.StartsWith("replyGetModelDone ")).Substring(18));
+        }
+
+        [Fact]
+        public void HostStartHasTheHostLayoutAndOneViewPerCamera()
+        {
+            Assert.False(P.OnUi(() => HostedPririRa.Field<ToolStripMenuItem>(P.Form, "菜单ToolStripMenuItem").Visible));
+            Assert.Equal(FormBorderStyle.None, P.OnUi(() => P.Form.FormBorderStyle));
+            Assert.False(P.OnUi(() => CommonFrm.FfrmStatusBar.Visible));
+            Assert.Equal(2, CommonFrm.FfrmCameraView.FCameraViewList.Count(v => v != null));
         }
 
         [Fact]

@@ -21,9 +21,11 @@ public class MarkJobsTests
     {
         Picture(true);
         Common.UserConfig.expertRights = true;
+        Common.UserConfig.showDetecteROI = false; // no detection area: captures and finds anywhere
+        CommonFrm.FfrmCameraView.CloseDetRegion();
         mMark.isEnterExpertRight();
-        // one result stays drawn for this many shown frames (one a second)
-        Common.UserConfig.cameraConfig[0].cameraPara.showFrameRate = 20;
+        // one result stays drawn for this many shown frames
+        Common.UserConfig.cameraConfig[0].cameraPara.showFrameRate = 100;
         ((TabControl)mMark.Parent.Parent).SelectedTab = (TabPage)mMark.Parent;
         Common.frmChange((int)TfrmType.eMainView);
         PanelsFixture.Pump(() => List.Visible && !CommonFrm.FfrmModelSet.Visible, 3000);
@@ -94,7 +96,7 @@ public class MarkJobsTests
         Assert.True(File.Exists(Common.GAppModelConfigPath + added.mName + ".bmp"));
 
         Click(mMark, "btnDetecte");
-        PanelsFixture.Pump(() => Info.detectRes.drawType == 1, 5000);
+        PanelsFixture.Pump(() => Info.detectRes.drawType == 1 && Info.drawResString.Any(s => s.textStr.Contains("Score")), 5000);
         Assert.InRange(Info.detectRes.r, 38, 42);
         Assert.Contains(Info.drawResString, s => s.textStr.Contains("Score: 100"));
         Assert.True(RedPixels() > 100);

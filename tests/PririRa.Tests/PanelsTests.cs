@@ -6,6 +6,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Newtonsoft.Json;
 using PririRa;
@@ -13,8 +14,9 @@ using PririRa.BlobDetect;
 using Xunit;
 
 /// <summary>
-/// Starts the program as Program.Main does (paths in a temp folder, config from there, frmMain
-/// shown), with fresh shared panels and hooks so earlier tests leave nothing behind.
+/// Starts the program as Program.Main does (a free vision-server port, the program's folders in a
+/// temp folder, the template database and configs from there, frmMain shown); the test process
+/// holds this one start, as one PririRa process serves its user.
 /// </summary>
 public sealed class PanelsFixture : IDisposable
 {
@@ -23,36 +25,23 @@ public sealed class PanelsFixture : IDisposable
 
     public PanelsFixture()
     {
-        Prepare(Dir);
-        Main = new frmMain();
-        Main.Show();
-        Pump(() => Common.frmChange != null && Common.mouseLocate != null);
-    }
-
-    /// <summary>
-    /// The steps of Program.Main before frmMain: a free vision-server port, fresh shared panels and
-    /// handlers, the program's folders under aDir, the template database and the user config.
-    /// </summary>
-    public static void Prepare(string aDir)
-    {
-        if (Environment.GetEnvironmentVariable("PRIRIRA_VISION_PORT") == null)
-        {
-            TcpListener l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            Environment.SetEnvironmentVariable("PRIRIRA_VISION_PORT", ((IPEndPoint)l.LocalEndpoint).Port.ToString());
-            l.Stop();
-        }
-        foreach (FieldInfo f in typeof(CommonFrm).GetFields(BindingFlags.Static | BindingFlags.NonPublic).Where(f => typeof(Control).IsAssignableFrom(f.FieldType)))
-            f.SetValue(null, null);
-        foreach (FieldInfo f in typeof(Common).GetFields(BindingFlags.Static | BindingFlags.Public).Where(f => typeof(Delegate).IsAssignableFrom(f.FieldType)))
-            f.SetValue(null, null);
-        Common.GAppCommonPath = aDir;
-        Common.GAppConfigPath = aDir + "EVVIZA/PririRa/";
-        Common.GAppModelConfigPath = aDir + "EVVIZA/PririRa/model/modelPicture/";
-        Common.GAppDetectConfigPath = aDir + "EVVIZA/PririRa/model/detectParams/";
+        TcpListener l = new TcpListener(IPAddress.Loopback, 0);
+        l.Start();
+        Environment.SetEnvironmentVariable("PRIRIRA_VISION_PORT", ((IPEndPoint)l.LocalEndpoint).Port.ToString());
+        l.Stop();
+        Common.GAppCommonPath = Dir;
+        Common.GAppConfigPath = Dir + "EVVIZA/PririRa/";
+        Common.GAppModelConfigPath = Dir + "EVVIZA/PririRa/model/modelPicture/";
+        Common.GAppDetectConfigPath = Dir + "EVVIZA/PririRa/model/detectParams/";
         Common.ModelSystem.setGAppCommonPath(Common.GAppCommonPath);
         Common.ModelSystem.initModelDataBase();
         Common.UserConfig = TUserConfig.loadFromFile(Common.GAppConfigPath);
+        Common.CalibrateConfig = TCalibrateConfig.loadFromFile(Common.GAppConfigPath);
+        Common.GPririRaStr.InitCLRStr(Common.UserConfig.languageType);
+        Common.UserConfig.cpuUsage = 100; // 30 and 60 pin the whole test process to one or two cores
+        Main = new frmMain();
+        Main.Show();
+        Pump(() => Common.frmChange != null && Common.mouseLocate != null);
     }
 
     public void Dispose()
@@ -61,10 +50,22 @@ public sealed class PanelsFixture : IDisposable
         try { Directory.Delete(Dir, true); } catch (IOException) { }
     }
 
-    public static void Pump(Func<bool> aUntil, int aMs = 10000)
+    /// <summary>
+    /// Runs the program's message loop until aUntil holds or aMs pass. Application.DoEvents would
+    /// not do: it returns only on an empty queue, and each camera view's 10 ms forced collection
+    /// can keep the queue from emptying.
+    /// </summary>
+    public static bool Pump(Func<bool> aUntil, int aMs = 10000)
     {
         DateTime end = DateTime.Now.AddMilliseconds(aMs);
-        do { Application.DoEvents(); Thread.Sleep(10); } while (!aUntil() && DateTime.Now < end);
+        using (ApplicationContext loop = new ApplicationContext())
+        using (System.Windows.Forms.Timer check = new System.Windows.Forms.Timer() { Interval = 10 })
+        {
+            check.Tick += (s, e) => { if (aUntil() || DateTime.Now >= end) { check.Stop(); loop.ExitThread(); } };
+            check.Start();
+            Application.Run(loop);
+        }
+        return aUntil();
     }
 
     public static T Find<T>(Control aRoot, Func<T, bool> aMatch) where T : Control
@@ -98,15 +99,24 @@ public sealed class PanelsFixture : IDisposable
         timer.Start();
     }
 
+    /// <summary>
+    /// Sends a host command while this (the UI) thread goes on pumping: the program's handlers
+    /// invoke onto it.
+    /// </summary>
     public static string Post(string aCommand)
     {
-        using (WebClient client = new WebClient())
-            return client.UploadString("http://127.0.0.1:" + Environment.GetEnvironmentVariable("PRIRIRA_VISION_PORT") + "/", aCommand);
+        Task<string> post = Task.Run(() =>
+        {
+            using (WebClient client = new WebClient() { Proxy = null })
+                return client.UploadString("http://127.0.0.1:" + Environment.GetEnvironmentVariable("PRIRIRA_VISION_PORT") + "/", aCommand);
+        });
+        Pump(() => post.IsCompleted, 30000);
+        return post.Result;
     }
 }
 
 /// <summary>
-/// One program start serves the panel and template tests, as one PririRa process serves its user.
+/// One program start serves the window, panel and template tests.
 /// </summary>
 [CollectionDefinition("Program")]
 public class ProgramCollection : ICollectionFixture<PanelsFixture> { }
