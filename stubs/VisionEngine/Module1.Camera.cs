@@ -3,10 +3,12 @@
 // from the SimulateCameraPictureDir parameter; a missing picture gives a dark notice frame.
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Linq;
 using System.Runtime.InteropServices;
 using BCClrLib.bcclr2cs;
 
@@ -21,7 +23,7 @@ internal static unsafe partial class Module1
         public bool mFlip;
         public Bitmap mSource, mFull, mLast;
         public long mLastTime = -1;
-        public double mActualFps;
+        public readonly Queue<long> mFrameTimes = new Queue<long>();
     }
 
     private static readonly TSimCamera[] mCameras = new TSimCamera[MaxCameras];
@@ -136,7 +138,8 @@ internal static unsafe partial class Module1
     internal static double camDevice_get_actual_img_fps(int aHandle)
     {
         TSimCamera cam = Cam(aHandle);
-        return cam == null ? 0 : cam.mActualFps;
+        if (cam == null) return 0;
+        lock (cam) return cam.mFrameTimes.Count(t => mClock.ElapsedMilliseconds - t < 1000);
     }
 
     /// <summary>
@@ -153,7 +156,9 @@ internal static unsafe partial class Module1
             if (!cam.mGetImgEnable) return cam.mLast == null ? null : (Bitmap) cam.mLast.Clone();
             long now = mClock.ElapsedMilliseconds;
             if (cam.mLastTime >= 0 && now - cam.mLastTime < 1000 / Math.Max(1, cam.mFps)) return null;
-            cam.mActualFps = cam.mLastTime >= 0 ? 1000.0 / Math.Max(1, now - cam.mLastTime) : 0;
+            // the actual frame rate: frames given out in the last second
+            cam.mFrameTimes.Enqueue(now);
+            while (now - cam.mFrameTimes.Peek() >= 1000) cam.mFrameTimes.Dequeue();
             cam.mLastTime = now;
             Bitmap full = FullFrame(cam);
             int scale = Math.Max(1, cam.mLowPixelScale);
