@@ -5,7 +5,6 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -23,24 +22,15 @@ namespace PririRa.Tests
     /// </summary>
     public sealed class HostedPririRa : IDisposable
     {
-        public readonly string Dir = Path.Combine(Path.GetTempPath(), "pririra-host-" + Guid.NewGuid().ToString("N"));
+        public readonly string Dir = Path.Combine(Path.GetTempPath(), "pririra-host-" + Guid.NewGuid().ToString("N")) + "/";
         public readonly int Port;
         public frmMain Form;
         public readonly Thread Ui;
 
         public HostedPririRa()
         {
-            if (Environment.GetEnvironmentVariable("PRIRIRA_VISION_PORT") == null)
-            {
-                TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-                probe.Start();
-                Environment.SetEnvironmentVariable("PRIRIRA_VISION_PORT", ((IPEndPoint)probe.LocalEndpoint).Port.ToString());
-                probe.Stop();
-            }
+            ProgramStart.Prepare(Dir);
             Port = int.Parse(Environment.GetEnvironmentVariable("PRIRIRA_VISION_PORT"));
-            ResetStatics();
-            string picDir = Path.Combine(Dir, "EVVIZA", "PririRa");
-            Directory.CreateDirectory(picDir);
             using (Bitmap bmp = new Bitmap(640, 480, PixelFormat.Format24bppRgb))
             {
                 using (Graphics g = Graphics.FromImage(bmp))
@@ -49,22 +39,14 @@ namespace PririRa.Tests
                     g.FillRectangle(Brushes.White, 300, 200, 40, 60);
                     g.FillRectangle(Brushes.Black, 310, 210, 20, 20);
                 }
-                bmp.Save(Path.Combine(picDir, "test1.bmp"), ImageFormat.Bmp);
-                bmp.Save(Path.Combine(picDir, "test2.bmp"), ImageFormat.Bmp);
+                bmp.Save(Common.GAppConfigPath + "test1.bmp", ImageFormat.Bmp);
+                bmp.Save(Common.GAppConfigPath + "test2.bmp", ImageFormat.Bmp);
             }
-            Common.GAppCommonPath = Dir + "/";
-            Common.GAppConfigPath = picDir + "/";
-            Common.GAppModelConfigPath = picDir + "/model/modelPicture/";
-            Common.ModelSystem.setGAppCommonPath(Common.GAppCommonPath);
-            Common.ModelSystem.initModelDataBase();
-            Common.UserConfig = TUserConfig.loadFromFile(Common.GAppConfigPath);
-            Common.CalibrateConfig = TCalibrateConfig.loadFromFile(Common.GAppConfigPath);
             Common.IsOpenedByProcess = true;
             Common.UserConfig.EXGProcessType = 1;
             Common.UserConfig.showMainForm = true;
             BCClrLib.bcclr2cs.csUse.APPaddOrSetParamBool("FixModelDataBase", false);
             Common.UserConfig.currentCameraNum = 2;
-            Common.UserConfig.cpuUsage = 100; // 30 and 60 pin the whole test process to one or two cores
 
             ManualResetEvent shown = new ManualResetEvent(false);
             Ui = new Thread(() =>
@@ -79,18 +61,6 @@ namespace PririRa.Tests
             Until(() => Common.reconnectCamera != null);
             Until(() => { try { Post("getReplies"); return true; } catch (WebException) { return false; } });
             Assert.Contains("replyCameraStatus true", Send("reconnectCamera", "replyCameraStatus true"));
-        }
-
-        /// <summary>
-        /// A fresh process's panels and hooks: another test's frmMain disposed the shared panels.
-        /// </summary>
-        static void ResetStatics()
-        {
-            foreach (FieldInfo f in typeof(CommonFrm).GetFields(BindingFlags.Static | BindingFlags.NonPublic))
-                f.SetValue(null, null);
-            Array.Clear(CommonFrm.FUpdateImgTimerList, 0, CommonFrm.FUpdateImgTimerList.Length);
-            foreach (FieldInfo f in typeof(Common).GetFields(BindingFlags.Static | BindingFlags.Public).Where(f => typeof(Delegate).IsAssignableFrom(f.FieldType)))
-                f.SetValue(null, null);
         }
 
         public string Post(string aCommand)
@@ -128,8 +98,6 @@ namespace PririRa.Tests
                 Post("closeExe");
                 Ui.Join(10000);
             }
-            ResetStatics();
-            Common.IsOpenedByProcess = false;
             Directory.Delete(Dir, true);
         }
     }

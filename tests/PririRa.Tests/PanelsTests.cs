@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
@@ -14,9 +13,8 @@ using PririRa.BlobDetect;
 using Xunit;
 
 /// <summary>
-/// Starts the program as Program.Main does (a free vision-server port, the program's folders in a
-/// temp folder, the template database and configs from there, frmMain shown); the test process
-/// holds this one start, as one PririRa process serves its user.
+/// Starts the program as Program.Main does (its folders in a temp folder, frmMain shown); the test
+/// process holds this one start, as one PririRa process serves its user.
 /// </summary>
 public sealed class PanelsFixture : IDisposable
 {
@@ -25,20 +23,7 @@ public sealed class PanelsFixture : IDisposable
 
     public PanelsFixture()
     {
-        TcpListener l = new TcpListener(IPAddress.Loopback, 0);
-        l.Start();
-        Environment.SetEnvironmentVariable("PRIRIRA_VISION_PORT", ((IPEndPoint)l.LocalEndpoint).Port.ToString());
-        l.Stop();
-        Common.GAppCommonPath = Dir;
-        Common.GAppConfigPath = Dir + "EVVIZA/PririRa/";
-        Common.GAppModelConfigPath = Dir + "EVVIZA/PririRa/model/modelPicture/";
-        Common.GAppDetectConfigPath = Dir + "EVVIZA/PririRa/model/detectParams/";
-        Common.ModelSystem.setGAppCommonPath(Common.GAppCommonPath);
-        Common.ModelSystem.initModelDataBase();
-        Common.UserConfig = TUserConfig.loadFromFile(Common.GAppConfigPath);
-        Common.CalibrateConfig = TCalibrateConfig.loadFromFile(Common.GAppConfigPath);
-        Common.GPririRaStr.InitCLRStr(Common.UserConfig.languageType);
-        Common.UserConfig.cpuUsage = 100; // 30 and 60 pin the whole test process to one or two cores
+        ProgramStart.Prepare(Dir);
         Main = new frmMain();
         Main.Show();
         Pump(() => Common.frmChange != null && Common.mouseLocate != null);
