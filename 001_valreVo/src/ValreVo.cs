@@ -142,6 +142,11 @@ namespace valreVo
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                _mLogTransferTaskCancellationToken.Cancel();
+                _mDisplayTaskCancellationToken.Cancel();
+            }
             base.Dispose(disposing);
         }
 
