@@ -158,8 +158,7 @@ namespace PririRa
             start();
         }
         /// <summary>
-        /// The worker thread ends after a close; a later openCamera only sets the state, since
-        /// start() will not create a new thread.
+        /// The worker thread ends after a close; a later openCamera starts a new worker thread.
         /// </summary>
         public void closeCamera()
         {
@@ -186,8 +185,9 @@ namespace PririRa
                 else if (_cameraOperateStatus == TCameraOperateState.eCloseCamera)
                 {
                     doCloseCamera();
-                    _cameraOperateStatus = TCameraOperateState.eStandBy;
                     checkAllCameraWorkStatus();
+                    _cameraOperateThread = null;
+                    _cameraOperateStatus = TCameraOperateState.eStandBy;
                     return;
                 }
                 else if (_cameraOperateStatus == TCameraOperateState.eReconnectCamera)
