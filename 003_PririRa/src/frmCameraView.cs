@@ -17,6 +17,8 @@ namespace PririRa
 
         public CameraView[] FCameraViewList;
 
+        private frmCameraViewInfo[] FCameraViewInfoList = new frmCameraViewInfo[9];
+
         /// <summary>
         /// Releases designer components before the base control.
         /// </summary>
@@ -816,8 +818,9 @@ namespace PririRa
                     };
 
                     cameraViewInfo.SetACameraView(FCameraViewList[i]);
-                    cameraViewLayout.Controls.Add(cameraViewInfo);
+                    FCameraViewInfoList[i] = cameraViewInfo;
                 }
+                cameraViewLayout.Controls.Add(FCameraViewInfoList[i]);
             }
         }
 
