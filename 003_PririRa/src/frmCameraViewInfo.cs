@@ -743,13 +743,14 @@ namespace PririRa
                     // 一帧会经多层透明图框重绘多次，结果的显示次数在新帧到来时计（UpdateImgTimer_Tick）
                     mResPainted = true;
                 }
-                // The mutex is released only on the normal path; an exception inside the drawing
-                // skips this line.
+                // The mutex is released here on the normal path; an exception inside the drawing
+                // skips this line and the catch releases it instead.
                 mutex.ReleaseMutex();
             }
             catch (Exception exception)
             {
                 CyvoZo.bcs.outputDebugString("catch drawDetectRes exception-" + exception.Message);
+                mutex.ReleaseMutex();
             }
         }
 
