@@ -689,6 +689,11 @@ namespace PririRa
 
         private void openLogFrm(bool isShow)
         {
+            if (this.InvokeRequired)
+            {
+                this.BeginInvoke((Action)(() => openLogFrm(isShow)));
+                return;
+            }
             if (isShow)
             {
                 ShowLogFrm();
