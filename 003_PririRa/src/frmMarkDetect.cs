@@ -393,7 +393,7 @@ namespace PririRa
                 if (Common.mFCurrentModel.mFPara.modelParameters.usingCircleModel == true)
                 {
                     Bitmap picModel = Common.mFCurrentModel.mImage;
-                    this.ModelView.Image = getCircleROIPic(picModel);
+                    this.ModelView.Image = getCircleROIPic(new Bitmap(picModel));
                 }
                 else
                 {
@@ -530,11 +530,11 @@ namespace PririRa
                     ShowLineControls();
                 }
 
-                // For generic corners the colour order is white then black, the reverse of the
-                // other branch, yet the index comes from the same kFeatureColor value.
+                // For generic corners the colour order is black then white, as in the other
+                // branch, so the index comes from the same kFeatureColor value.
                 cbxMarkColor.Items.Clear();
-                cbxMarkColor.Items.AddRange(new object[] {  LanguageString.cbxMarkColorItemsWhite[Common.UserConfig.languageType],
-                                                            LanguageString.cbxMarkColorItemsBlack[Common.UserConfig.languageType]});
+                cbxMarkColor.Items.AddRange(new object[] {  LanguageString.cbxMarkColorItemsBlack[Common.UserConfig.languageType],
+                                                            LanguageString.cbxMarkColorItemsWhite[Common.UserConfig.languageType]});
                 cbxMarkColor.SelectedIndex = (int)Common.mFCurrentModel.mFPara.modelParameters.kFeatureColor;
 
                 // The direction combo is reused for the eight corner directions.
@@ -733,6 +733,7 @@ namespace PririRa
 
                 if (aID == mID)
                 {
+                    ModelListView.SelectedItems.Clear();
                     item.Selected = true;
                 }
 
@@ -799,7 +800,7 @@ namespace PririRa
         /// </summary>
         Bitmap getCircleROIPic(Bitmap aBitmap)
         {
-            using (var img = (Bitmap)aBitmap.Clone()) // 模板自身的图像仍被当前模板引用，不可释放
+            using (var img = aBitmap)
             {
                 Bitmap bmp = new Bitmap(img.Width, img.Height);
                 using (Graphics g = Graphics.FromImage(bmp))

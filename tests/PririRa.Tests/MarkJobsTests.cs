@@ -111,6 +111,18 @@ public class MarkJobsTests
     }
 
     [Fact]
+    public void GenericCornerTypeKeepsTheColourOfTheCurrentTemplate()
+    {
+        DeleteAll();
+        Capture(Disc);
+        ComboBox type = PanelsFixture.Field<ComboBox>(mMark, "cbxMarkType");
+        int was = type.SelectedIndex;
+        type.SelectedIndex = 5; // generic corner
+        Assert.Equal((int)TFeatureColorCSharp.eBlack, Common.UserConfig.markColor);
+        type.SelectedIndex = was;
+    }
+
+    [Fact]
     public void SelectDeleteOneAndDeleteAllFollowTheList()
     {
         DeleteAll();
