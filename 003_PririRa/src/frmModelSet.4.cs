@@ -628,8 +628,8 @@ namespace PririRa
         }
 
         /// <summary>
-        /// Returns false only when detection fails and the user dismisses the warning, so nothing
-        /// is saved and the panel stays open. Otherwise it saves the template, either as a new one
+        /// Returns false when detection fails or a new template cannot be added, after a warning,
+        /// so the panel stays open. Otherwise it saves the template, either as a new one
         /// or over the existing one.
         /// </summary>
         private bool closeEvent()
@@ -699,6 +699,11 @@ namespace PririRa
                         }
 
                         appShowMessage(LanguageString.markDetectAppShowMessageAddTemplate[Common.UserConfig.languageType] + mFModel.mName, 2);
+                    }
+                    else
+                    {
+                        MessageBox.Show(Common.GPririRaStr.strSaveModelFailNoticeCLR, "警告", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        return false;
                     }
                 }
                 else
