@@ -368,7 +368,7 @@ public static class bcs
 										string fileName = text6 + arg;
 										string text8 = offsetFolder + System.IO.Path.DirectorySeparatorChar.ToString() + arg;
 										Directory.CreateDirectory(System.IO.Path.GetDirectoryName(text8));
-										File.Copy(text7, text8);
+										File.Copy(text7, text8, true);
 										zipArchive.CreateEntryFromFile(text8, fileName);
 									}
 								}
@@ -750,6 +750,7 @@ class bcsHTTPServer
 					int len = mSocket.Receive(buffer, flag);
 					if (len == 0)
 					{
+						mSocket.Close();
 						return;
 					}
 
@@ -775,6 +776,7 @@ class bcsHTTPServer
 				{
 					bcs.appShowMessage(ex.Message, 0);
 					bcs.appShowMessage("[监听异常，退出某一个客户端的连接]", 0);
+					mSocket.Close();
 					return;
 				}
 

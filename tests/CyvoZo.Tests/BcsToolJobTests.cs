@@ -126,10 +126,11 @@ public class BcsToolJobTests : IDisposable
     {
         string f1 = Touch("f1.txt");
         Touch("dir/sub/x.txt");
+        Touch("other/sub/x.txt");
         string zip = Path.Combine(mDir, "out.zip");
-        bcs.compressFilesAndFolders(zip, new[] { Path.Combine(mDir, "dir") }, new[] { f1 });
+        bcs.compressFilesAndFolders(zip, new[] { Path.Combine(mDir, "dir"), Path.Combine(mDir, "other") }, new[] { f1 });
         using (var archive = ZipFile.OpenRead(zip))
-            Assert.Equal(new[] { "dir/sub/x.txt", "f1.txt" },
+            Assert.Equal(new[] { "dir/sub/x.txt", "f1.txt", "other/sub/x.txt" },
                 archive.Entries.Select(e => e.FullName.Replace('\\', '/')).OrderBy(n => n));
         Assert.False(Directory.Exists("tmpCompress"));
         Assert.ThrowsAny<IOException>(() => bcs.compressFilesAndFolders(zip, null, new[] { f1 }));
