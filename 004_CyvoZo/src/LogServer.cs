@@ -19,6 +19,7 @@ namespace CyvoZo
             // The width and height arguments are not applied; the designer fixes the size at 402
             // by 71 and the control docks its text box to fill.
             InitializeComponent();
+            this.Disposed += (s, e) => stop();
         }
         /// <summary>
         /// 起始线程并设置打印颜色：aDefaultType为0：黑色，aDefaultType为1：红色，aDefaultType为2：绿色，aDefaultType为3：蓝色，aDefaultType为4：黄色，aDefaultType为5：白色
@@ -54,6 +55,7 @@ namespace CyvoZo
             // Each call starts a new polling thread without checking for one already running, so
             // calling start twice gives two readers of the same sources.
             mLogThread = new Thread(doWork);
+            mLogThread.IsBackground = true;
             mLogThread.Start();
         }
         /// <summary>
@@ -76,9 +78,10 @@ namespace CyvoZo
         public void saveLogToFile(string aFilePath)
         {
             // GetDirectoryName returns an empty or null value for a bare file name, and
-            // Directory.Exists is then false, so CreateDirectory is reached with that value.
-            if (!Directory.Exists(Path.GetDirectoryName(aFilePath)))
-                Directory.CreateDirectory(Path.GetDirectoryName(aFilePath));
+            // then no directory is created and the file goes to the working directory.
+            string tDir = Path.GetDirectoryName(aFilePath);
+            if (!string.IsNullOrEmpty(tDir) && !Directory.Exists(tDir))
+                Directory.CreateDirectory(tDir);
             File.WriteAllText(aFilePath, richTextBox_Log.Text);
         }
         /// <summary>

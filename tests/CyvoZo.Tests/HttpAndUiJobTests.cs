@@ -111,9 +111,12 @@ public class HttpAndUiJobTests : IDisposable
             rtb.Select(rtb.Text.IndexOf(": plain") + 2, 5);
             Assert.Equal(Color.Black.ToArgb(), rtb.SelectionColor.ToArgb());
             log.saveLogToFile(path);
+            log.saveLogToFile("logsrv-bare.txt");
         }
         string[] lines = File.ReadAllLines(path);
         Directory.Delete(Path.GetDirectoryName(path), true);
+        Assert.Equal(lines, File.ReadAllLines("logsrv-bare.txt"));
+        File.Delete("logsrv-bare.txt");
         Assert.Contains(lines, l => l.EndsWith(": hello"));
         Assert.Contains(lines, l => l.EndsWith(": plain"));
     }
