@@ -489,6 +489,7 @@ namespace CyvoZo
         private void initializeTPlot()
         {
             mScottPlotDynamicData.mChannelsVisable = false;
+            mFormsPlotDynamic.MouseMove -= mouseMove;
             mScottPlotDynamicData.mMouseMoveEnabled = false;
             if (mPbLegend.Image != null)
             {
