@@ -267,7 +267,9 @@ namespace CyvoZo
             mScottPlotStaticData.mPlotCategory = TPlotCategory.eScatter;
             if (mPbLegend.Image != null)
             {
-                mPbLegend.Image.Dispose();
+                Image oldLegendImage = mPbLegend.Image;
+                mPbLegend.Image = null;
+                oldLegendImage.Dispose();
             }
             mScottPlotStaticData.mXLabelFunc = null;
             mScottPlotStaticData.mXTickFunc = null;
@@ -853,6 +855,11 @@ namespace CyvoZo
         /// <summary>鼠标左键点击图例切换通道显示状态</summary>
         private void pbLegendMouseClick(object sender, MouseEventArgs e)
         {
+            if (mPbLegend.Image == null)
+            {
+                return;
+            }
+
             int channelCount = 0;
             if (mScottPlotStaticData.mPlotCategory == TPlotCategory.eScatter)
             {
