@@ -72,9 +72,9 @@ namespace CyvoZo
             Controls.Add(mTlp);
             Size = new Size(300, 150);
             Text = aTitle;
-            // Closing is always cancelled and turned into a Cancel click, so the form is only ever
-            // hidden, never closed or disposed here.
-            FormClosing += (sender, e) => { mBtnCancel.PerformClick(); e.Cancel = true; };
+            // Closing by the user is cancelled and turned into a Cancel click, so the form is only
+            // hidden then; other close reasons such as application exit or shutdown proceed.
+            FormClosing += (sender, e) => { mBtnCancel.PerformClick(); if (e.CloseReason == CloseReason.UserClosing) e.Cancel = true; };
 
             #region TableLayoutPanel
 
