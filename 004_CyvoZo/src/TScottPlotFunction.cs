@@ -634,9 +634,6 @@ namespace CyvoZo {
 
 
       if (aOpenOrClose == true && aScottPlot.mScottPlotStaticData.mIsOpenAxis == false) {
-        // The double-click that picks the axis to scale is attached to the control's child at
-        // index 1 and is removed again when multi-axis is closed.
-        aScottPlot.mFormsPlotStatic.Controls[1].DoubleClick += Function_DoubleClick;
         // Indices 0 and 1 are the plot's built-in YAxis and YAxis2, which cannot be removed, so
         // only the extra axes from an earlier open are removed.
         for (int x = 2; x < aScottPlot.mScottPlotStaticData.mAxis.Count; x++) {
@@ -649,6 +646,9 @@ namespace CyvoZo {
           MessageBox.Show("请保证要处理的示波器中至少有两个通道", "报错", MessageBoxButtons.OK, MessageBoxIcon.Hand);
           return;
         }
+        // The double-click that picks the axis to scale is attached to the control's child at
+        // index 1 and is removed again when multi-axis is closed.
+        aScottPlot.mFormsPlotStatic.Controls[1].DoubleClick += Function_DoubleClick;
         aScottPlot.mFormsPlotStatic.Plot.YAxis2.Ticks(true);
         aScottPlot.mFormsPlotStatic.Plot.YAxis2.IsVisible = true;
         aScottPlot.mScottPlotStaticData.mAxis.Add(aScottPlot.mFormsPlotStatic.Plot.YAxis);
@@ -818,10 +818,10 @@ namespace CyvoZo {
         // a distance of 5 gives 0.025 and selects it.
         if (aYDifference < 0.03) {
           mScottPlotAxis.mScottPlotStaticData.mScatterPlots[aAxisIndex].IsHighlighted = !mScottPlotAxis.mScottPlotStaticData.mScatterPlots[aAxisIndex].IsHighlighted;
-          for (int i = 0; i < mScottPlotAxis.mScottPlotStaticData.mScatterPlots.Length; i++) {
-            if (mScottPlotAxis.mScottPlotStaticData.mScatterPlots[i].IsHighlighted) {
-              mScottPlotAxis.mScottPlotStaticData.mAxis[i].LockLimits(false);
-            }
+        }
+        for (int i = 0; i < mScottPlotAxis.mScottPlotStaticData.mScatterPlots.Length; i++) {
+          if (mScottPlotAxis.mScottPlotStaticData.mScatterPlots[i].IsHighlighted) {
+            mScottPlotAxis.mScottPlotStaticData.mAxis[i].LockLimits(false);
           }
         }
       }
@@ -842,10 +842,10 @@ namespace CyvoZo {
         }
         if (aYDifference < 0.03) {
           mScottPlotAxis.mScottPlotStaticData.mSignalPlots[aAxisIndex].IsHighlighted = !mScottPlotAxis.mScottPlotStaticData.mSignalPlots[aAxisIndex].IsHighlighted;
-          for (int i = 0; i < mScottPlotAxis.mScottPlotStaticData.mSignalPlots.Length; i++) {
-            if (mScottPlotAxis.mScottPlotStaticData.mSignalPlots[i].IsHighlighted) {
-              mScottPlotAxis.mScottPlotStaticData.mAxis[i].LockLimits(false);
-            }
+        }
+        for (int i = 0; i < mScottPlotAxis.mScottPlotStaticData.mSignalPlots.Length; i++) {
+          if (mScottPlotAxis.mScottPlotStaticData.mSignalPlots[i].IsHighlighted) {
+            mScottPlotAxis.mScottPlotStaticData.mAxis[i].LockLimits(false);
           }
         }
       }
@@ -866,10 +866,10 @@ namespace CyvoZo {
         }
         if (aYDifference < 0.03) {
           mScottPlotAxis.mScottPlotStaticData.mSignalConstPlots[aAxisIndex].IsHighlighted = !mScottPlotAxis.mScottPlotStaticData.mSignalConstPlots[aAxisIndex].IsHighlighted;
-          for (int i = 0; i < mScottPlotAxis.mScottPlotStaticData.mSignalConstPlots.Length; i++) {
-            if (mScottPlotAxis.mScottPlotStaticData.mSignalConstPlots[i].IsHighlighted) {
-              mScottPlotAxis.mScottPlotStaticData.mAxis[i].LockLimits(false);
-            }
+        }
+        for (int i = 0; i < mScottPlotAxis.mScottPlotStaticData.mSignalConstPlots.Length; i++) {
+          if (mScottPlotAxis.mScottPlotStaticData.mSignalConstPlots[i].IsHighlighted) {
+            mScottPlotAxis.mScottPlotStaticData.mAxis[i].LockLimits(false);
           }
         }
       }
@@ -890,10 +890,10 @@ namespace CyvoZo {
         }
         if (aYDifference < 0.03) {
           mScottPlotAxis.mScottPlotStaticData.mSignalXYPlots[aAxisIndex].IsHighlighted = !mScottPlotAxis.mScottPlotStaticData.mSignalXYPlots[aAxisIndex].IsHighlighted;
-          for (int i = 0; i < mScottPlotAxis.mScottPlotStaticData.mSignalXYPlots.Length; i++) {
-            if (mScottPlotAxis.mScottPlotStaticData.mSignalXYPlots[i].IsHighlighted) {
-              mScottPlotAxis.mScottPlotStaticData.mAxis[i].LockLimits(false);
-            }
+        }
+        for (int i = 0; i < mScottPlotAxis.mScottPlotStaticData.mSignalXYPlots.Length; i++) {
+          if (mScottPlotAxis.mScottPlotStaticData.mSignalXYPlots[i].IsHighlighted) {
+            mScottPlotAxis.mScottPlotStaticData.mAxis[i].LockLimits(false);
           }
         }
       }
@@ -1344,15 +1344,16 @@ namespace CyvoZo {
       }
 
       // ".xlsx" is checked first because ".xls" is also found inside ".xlsx" names.
-      if (aFileName.IndexOf(".xlsx") > 0) {
+      if (aFileName.IndexOf(".xlsx", StringComparison.OrdinalIgnoreCase) > 0) {
         hssfworkbook = new XSSFWorkbook(files);
       }
-      else if (aFileName.IndexOf(".xls") > 0) {
+      else if (aFileName.IndexOf(".xls", StringComparison.OrdinalIgnoreCase) > 0) {
         hssfworkbook = new HSSFWorkbook(files);
       }
 
       if (hssfworkbook.NumberOfSheets < aSheetIdx + 1) {
         MessageBox.Show("文件格式不正确", "报错", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+        files.Close();
         return false;
       }
       var sheet = hssfworkbook.GetSheetAt(aSheetIdx);
@@ -1364,6 +1365,7 @@ namespace CyvoZo {
       for (int i = 0; i < aXYLength * 2; i += 2) {
         if (row1.GetCell(i).CellType != CellType.String) {
           MessageBox.Show("文件格式不正确", "报错", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+          files.Close();
           return false;
         }
         // The channel name is the X header without its "X-" prefix.
@@ -1392,6 +1394,7 @@ namespace CyvoZo {
           else {
             // Any other cell type, such as text, rejects the whole file.
             MessageBox.Show("文件格式不正确", "报错", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            files.Close();
             return false;
           }
           if (sheet.GetRow(i).GetCell(j * 2 + 1) == null) {
@@ -1405,6 +1408,7 @@ namespace CyvoZo {
           }
           else {
             MessageBox.Show("文件格式不正确", "报错", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            files.Close();
             return false;
           }
         }
