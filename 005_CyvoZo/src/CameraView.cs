@@ -1383,12 +1383,10 @@ namespace CyvoZo
         {
             checkMouseType();
 
-            // Draw-time updates run only while the left button is held; releasing another button
-            // leaves them alone.
-            if (_isInDraw)
+            // Draw-time updates run only while the left button is held; other moves still reach
+            // the pan and the position update below.
+            if (_isInDraw && e.Button == MouseButtons.Left)
             {
-                if (e.Button != MouseButtons.Left)
-                    return;
                 _end = e.Location;
                 if (_isModifyROI)
                 {

@@ -151,6 +151,26 @@ public class CameraViewTests
     }
 
     [Fact]
+    public void MiddleDragPansThePictureAfterAClickThatDrewNothing()
+    {
+        WithView(view =>
+        {
+            var top = Field<PictureBox>(view, "pBDrawROI");
+            var box = Field<PictureBox>(view, "pBShowImage");
+            view.GetRectROI();
+            Drag(view, new Point(100, 100), new Point(100, 100));
+            Point was = box.Location, at = view.PointToScreen(new Point(100, 100));
+            Cursor.Position = at;
+            Raise(top, "OnMouseMove", Mouse(MouseButtons.None, 100, 100));
+            Raise(top, "OnMouseDown", Mouse(MouseButtons.Middle, 100, 100));
+            Cursor.Position = new Point(at.X + 30, at.Y + 20);
+            Raise(top, "OnMouseMove", Mouse(MouseButtons.Middle, 100, 100));
+            Raise(top, "OnMouseUp", Mouse(MouseButtons.Middle, 100, 100));
+            Assert.Equal(new Point(was.X + 30, was.Y + 20), box.Location);
+        });
+    }
+
+    [Fact]
     public void CtrlDragStoresMeasuredLineWithLengthAndAngle()
     {
         WithView(view =>
