@@ -274,7 +274,7 @@ namespace CyvoZo
             set
             {
                 // Setting the same size again skips the costly path and region rebuild.
-                if (Arc.ArcSize.Equals(value))
+                if (Arc.ArcSize.Equals(value) && Arc.Size.Equals(value))
                     return;
 
                 Arc.ArcSize = value;
