@@ -1,4 +1,4 @@
-// Stand-in for ScottPlot 4.1 (see Plot.cs): the plottables 004_CyvoZo uses. Each keeps the arrays it is
+// Stand-in for ScottPlot 4.1 (see Plot.cs): the plottables CyvoZo uses. Each keeps the arrays it is
 // given (no copy), so later writes into them show in the next render.
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// Stand-in for the native vision engine that 002_PeldaVio/src/Module1.cs imported (the native
+// Stand-in for the native vision engine that PeldaVio/src/Module1.cs imported (the native
 // half of the PeldaVio bridge, not shipped): the engine's memory blocks, its signals and the
 // calibration store. Cameras are in Module1.Camera.cs, the vision server in Module1.Server.cs.
 using System;
