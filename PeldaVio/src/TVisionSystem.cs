@@ -82,11 +82,11 @@ public class TVisionSystem : IDisposable
         }
         // The device manager is read as an array of 4-byte handles indexed by camera; for aCamIdx
         // 2 the slot is at byte offset 8. aCamIdx is not range-checked.
-        if (*((int*) ((void*) ((long) Module1.CamDeviceManager() + ((long) aCamIdx) * (long) 4))) == 0)
+        if (*((int*) Module1.CamDeviceManager() + aCamIdx) == 0)
         {
             return false;
         }
-        bool flag = Module1.camDevice_is_cam_connected(*((int*) ((void*) ((long) Module1.CamDeviceManager() + ((long) aCamIdx) * (long) 4))));
+        bool flag = Module1.camDevice_is_cam_connected(*((int*) Module1.CamDeviceManager() + aCamIdx));
         // Keeps this object alive until the native call returns, so finalisation cannot run
         // part-way through.
         GC.KeepAlive(this);
@@ -95,85 +95,85 @@ public class TVisionSystem : IDisposable
 
     public unsafe void openCamera(int aCamIdx)
     {
-        if (this.isInitedSuccess && *((int*) ((void*) ((long) Module1.CamDeviceManager() + ((long) aCamIdx) * (long) 4))) != 0)
+        if (this.isInitedSuccess && *((int*) Module1.CamDeviceManager() + aCamIdx) != 0)
         {
             // Open and reconnect pass the stored cameraType, which is never set in this class and
             // so keeps its default of 0.
-            Module1.camDevice_open_camera(*((int*) ((void*) ((long) Module1.CamDeviceManager() + ((long) aCamIdx) * (long) 4))), this.cameraType, false);
+            Module1.camDevice_open_camera(*((int*) Module1.CamDeviceManager() + aCamIdx), this.cameraType, false);
         }
     }
 
     public unsafe void closeCamera(int aCamIdx)
     {
-        if (this.isInitedSuccess && *((int*) ((void*) ((long) Module1.CamDeviceManager() + ((long) aCamIdx) * (long) 4))) != 0)
+        if (this.isInitedSuccess && *((int*) Module1.CamDeviceManager() + aCamIdx) != 0)
         {
-            Module1.camDevice_close_camera(*((int*) ((void*) ((long) Module1.CamDeviceManager() + ((long) aCamIdx) * (long) 4))), false);
+            Module1.camDevice_close_camera(*((int*) Module1.CamDeviceManager() + aCamIdx), false);
         }
     }
 
     public unsafe void reConnectCamra(int aCamIdx)
     {
-        if (this.isInitedSuccess && *((int*) ((void*) ((long) Module1.CamDeviceManager() + ((long) aCamIdx) * (long) 4))) != 0)
+        if (this.isInitedSuccess && *((int*) Module1.CamDeviceManager() + aCamIdx) != 0)
         {
-            Module1.camDevice_reconnect_camra(*((int*) ((void*) ((long) Module1.CamDeviceManager() + ((long) aCamIdx) * (long) 4))), this.cameraType, false);
+            Module1.camDevice_reconnect_camra(*((int*) Module1.CamDeviceManager() + aCamIdx), this.cameraType, false);
         }
     }
 
     public unsafe void setGain(int aVal, int aCamIdx)
     {
-        if (this.isInitedSuccess && *((int*) ((void*) ((long) Module1.CamDeviceManager() + ((long) aCamIdx) * (long) 4))) != 0)
+        if (this.isInitedSuccess && *((int*) Module1.CamDeviceManager() + aCamIdx) != 0)
         {
             // Gain, exposure, gamma and absolute exposure pass true as the last argument, while
             // open, close and reconnect pass false.
-            Module1.camDevice_set_gain(*((int*) ((void*) ((long) Module1.CamDeviceManager() + ((long) aCamIdx) * (long) 4))), aVal, true);
+            Module1.camDevice_set_gain(*((int*) Module1.CamDeviceManager() + aCamIdx), aVal, true);
         }
     }
 
     public unsafe void setExposureTime(int aVal, int aCamIdx)
     {
-        if (this.isInitedSuccess && *((int*) ((void*) ((long) Module1.CamDeviceManager() + ((long) aCamIdx) * (long) 4))) != 0)
+        if (this.isInitedSuccess && *((int*) Module1.CamDeviceManager() + aCamIdx) != 0)
         {
-            Module1.camDevice_set_exposure_time(*((int*) ((void*) ((long) Module1.CamDeviceManager() + ((long) aCamIdx) * (long) 4))), aVal, true);
+            Module1.camDevice_set_exposure_time(*((int*) Module1.CamDeviceManager() + aCamIdx), aVal, true);
         }
     }
 
     public unsafe void setGamma(int aVal, int aCamIdx)
     {
-        if (this.isInitedSuccess && *((int*) ((void*) ((long) Module1.CamDeviceManager() + ((long) aCamIdx) * (long) 4))) != 0)
+        if (this.isInitedSuccess && *((int*) Module1.CamDeviceManager() + aCamIdx) != 0)
         {
-            Module1.camDevice_set_gamma(*((int*) ((void*) ((long) Module1.CamDeviceManager() + ((long) aCamIdx) * (long) 4))), aVal, true);
+            Module1.camDevice_set_gamma(*((int*) Module1.CamDeviceManager() + aCamIdx), aVal, true);
         }
     }
 
     public unsafe void setAbsExposureTime(int aVal, int aCamIdx)
     {
-        if (this.isInitedSuccess && *((int*) ((void*) ((long) Module1.CamDeviceManager() + ((long) aCamIdx) * (long) 4))) != 0)
+        if (this.isInitedSuccess && *((int*) Module1.CamDeviceManager() + aCamIdx) != 0)
         {
-            Module1.camDevice_set_absolute_exposure_time(*((int*) ((void*) ((long) Module1.CamDeviceManager() + ((long) aCamIdx) * (long) 4))), aVal, true);
+            Module1.camDevice_set_absolute_exposure_time(*((int*) Module1.CamDeviceManager() + aCamIdx), aVal, true);
         }
     }
 
     public unsafe void setRotation(int aAngle, int aCamIdx)
     {
-        if (this.isInitedSuccess && *((int*) ((void*) ((long) Module1.CamDeviceManager() + ((long) aCamIdx) * (long) 4))) != 0)
+        if (this.isInitedSuccess && *((int*) Module1.CamDeviceManager() + aCamIdx) != 0)
         {
-            Module1.camDevice_set_rotation(*((int*) ((void*) ((long) Module1.CamDeviceManager() + ((long) aCamIdx) * (long) 4))), aAngle);
+            Module1.camDevice_set_rotation(*((int*) Module1.CamDeviceManager() + aCamIdx), aAngle);
         }
     }
 
     public unsafe void setFlip([MarshalAs(UnmanagedType.U1)] bool aNeedFlip, int aCamIdx)
     {
-        if (this.isInitedSuccess && *((int*) ((void*) ((long) Module1.CamDeviceManager() + ((long) aCamIdx) * (long) 4))) != 0)
+        if (this.isInitedSuccess && *((int*) Module1.CamDeviceManager() + aCamIdx) != 0)
         {
-            Module1.camDevice_set_flip(*((int*) ((void*) ((long) Module1.CamDeviceManager() + ((long) aCamIdx) * (long) 4))), aNeedFlip);
+            Module1.camDevice_set_flip(*((int*) Module1.CamDeviceManager() + aCamIdx), aNeedFlip);
         }
     }
 
     public unsafe void setGetImgEnable([MarshalAs(UnmanagedType.U1)] bool needGetImg, int aCamIdx)
     {
-        if (this.isInitedSuccess && *((int*) ((void*) ((long) Module1.CamDeviceManager() + ((long) aCamIdx) * (long) 4))) != 0)
+        if (this.isInitedSuccess && *((int*) Module1.CamDeviceManager() + aCamIdx) != 0)
         {
-            Module1.camDevice_set_get_img_enable(*((int*) ((void*) ((long) Module1.CamDeviceManager() + ((long) aCamIdx) * (long) 4))), needGetImg);
+            Module1.camDevice_set_get_img_enable(*((int*) Module1.CamDeviceManager() + aCamIdx), needGetImg);
         }
     }
 
@@ -182,20 +182,20 @@ public class TVisionSystem : IDisposable
     {
         // Unlike the other getters, this one does not check isInitedSuccess and reads the device
         // slot directly.
-        if (*((int*) ((void*) ((long) Module1.CamDeviceManager() + ((long) aCamIdx) * (long) 4))) == 0)
+        if (*((int*) Module1.CamDeviceManager() + aCamIdx) == 0)
         {
             return false;
         }
-        bool flag = Module1.camDevice_get_get_img_enable(*((int*) ((void*) ((long) Module1.CamDeviceManager() + ((long) aCamIdx) * (long) 4))));
+        bool flag = Module1.camDevice_get_get_img_enable(*((int*) Module1.CamDeviceManager() + aCamIdx));
         GC.KeepAlive(this);
         return flag;
     }
 
     public unsafe void setImgFps(int aTargetFps, int aCamIdx)
     {
-        if (this.isInitedSuccess && *((int*) ((void*) ((long) Module1.CamDeviceManager() + ((long) aCamIdx) * (long) 4))) != 0)
+        if (this.isInitedSuccess && *((int*) Module1.CamDeviceManager() + aCamIdx) != 0)
         {
-            Module1.camDevice_set_img_fps(*((int*) ((void*) ((long) Module1.CamDeviceManager() + ((long) aCamIdx) * (long) 4))), aTargetFps);
+            Module1.camDevice_set_img_fps(*((int*) Module1.CamDeviceManager() + aCamIdx), aTargetFps);
         }
     }
 
@@ -205,25 +205,25 @@ public class TVisionSystem : IDisposable
         {
             return 0;
         }
-        if (*((int*) ((void*) ((long) Module1.CamDeviceManager() + ((long) aCamIdx) * (long) 4))) == 0)
+        if (*((int*) Module1.CamDeviceManager() + aCamIdx) == 0)
         {
             return 0;
         }
         // The native fps value is truncated to int, and 0 is returned when the system is not
         // initialised or the device is missing.
-        int num = (int) Module1.camDevice_get_actual_img_fps(*((int*) ((void*) ((long) Module1.CamDeviceManager() + ((long) aCamIdx) * (long) 4))));
+        int num = (int) Module1.camDevice_get_actual_img_fps(*((int*) Module1.CamDeviceManager() + aCamIdx));
         GC.KeepAlive(this);
         return num;
     }
 
     public unsafe void setLowPixelScale(int aLowPixelScale, int aCamIdx, [MarshalAs(UnmanagedType.U1)] bool aIsAutoLowPixel)
     {
-        if (this.isInitedSuccess && *((int*) ((void*) ((long) Module1.CamDeviceManager() + ((long) aCamIdx) * (long) 4))) != 0)
+        if (this.isInitedSuccess && *((int*) Module1.CamDeviceManager() + aCamIdx) != 0)
         {
             // The auto flag is stored one byte per camera starting at VisionServer() plus 696; for
             // camera 3 it is written at byte 699.
-            Module1.camDevice_set_low_pixel_scale(*((int*) ((void*) ((long) Module1.CamDeviceManager() + ((long) aCamIdx) * (long) 4))), aLowPixelScale);
-            *((bool*) ((void*) ((long) aCamIdx + ((long) Module1.VisionServer()) + (long) 696))) = aIsAutoLowPixel;
+            Module1.camDevice_set_low_pixel_scale(*((int*) Module1.CamDeviceManager() + aCamIdx), aLowPixelScale);
+            *((bool*) Module1.VisionServer() + 696 + aCamIdx) = aIsAutoLowPixel;
         }
     }
 
@@ -271,11 +271,11 @@ public class TVisionSystem : IDisposable
     /// </summary>
     public unsafe Bitmap GetOneBitMapImage(int aCamIdx)
     {
-        if (!this.isInitedSuccess || *((int*) ((void*) ((long) Module1.CamDeviceManager() + ((long) aCamIdx) * (long) 4))) == 0)
+        if (!this.isInitedSuccess || *((int*) Module1.CamDeviceManager() + aCamIdx) == 0)
         {
             return null;
         }
-        return Module1.camDevice_get_one_bitmap(*((int*) ((void*) ((long) Module1.CamDeviceManager() + ((long) aCamIdx) * (long) 4))));
+        return Module1.camDevice_get_one_bitmap(*((int*) Module1.CamDeviceManager() + aCamIdx));
     }
 
     /// <summary>
@@ -283,7 +283,7 @@ public class TVisionSystem : IDisposable
     /// </summary>
     public unsafe int GetImageEvaScore(int aCamIdx)
     {
-        if (!this.isInitedSuccess || *((int*) ((void*) ((long) Module1.CamDeviceManager() + ((long) aCamIdx) * (long) 4))) == 0)
+        if (!this.isInitedSuccess || *((int*) Module1.CamDeviceManager() + aCamIdx) == 0)
         {
             return -1;
         }
