@@ -19,10 +19,7 @@ public class TDelegateSignalBinding : IDisposable
     /// </summary>
     public unsafe void connectUpdateDetectResAndTime(signal_updateDetectResAndTime aFunction)
     {
-        IntPtr localPtr;
-        void* funcptr;
-        localPtr = Marshal.GetFunctionPointerForDelegate(aFunction);
-        funcptr = (void*) localPtr;
+        void* funcptr = (void*) Marshal.GetFunctionPointerForDelegate(aFunction);
         // Offset 32 selects the detect-result signal; offsets step by 16 bytes per signal slot, so
         // each slot is assumed to be 16 bytes wide.
         Module1.signal_connect_detect_res((DetectResSignal*) ((byte*) Module1.SignalManage() + 32), funcptr);
@@ -30,10 +27,7 @@ public class TDelegateSignalBinding : IDisposable
 
     public unsafe void connectUpdateUserConfig(signal_updateUserConfig aFunction)
     {
-        IntPtr localPtr;
-        void* funcptr;
-        localPtr = Marshal.GetFunctionPointerForDelegate(aFunction);
-        funcptr = (void*) localPtr;
+        void* funcptr = (void*) Marshal.GetFunctionPointerForDelegate(aFunction);
         // Offset 48 is the user-config slot; changing an offset here without matching the native
         // layout connects the callback to a different signal.
         Module1.signal_connect_common((CommonSignal*) ((byte*) Module1.SignalManage() + 48), funcptr);
@@ -41,10 +35,7 @@ public class TDelegateSignalBinding : IDisposable
 
     public unsafe void connectChangeCurCamIdx(signal_CurCamIdxChange aFunction)
     {
-        IntPtr localPtr;
-        void* funcptr;
-        localPtr = Marshal.GetFunctionPointerForDelegate(aFunction);
-        funcptr = (void*) localPtr;
+        void* funcptr = (void*) Marshal.GetFunctionPointerForDelegate(aFunction);
         // Index signals pass an integer argument; offset 112 is the current-camera-index slot,
         // while 96 below is the view-change slot.
         Module1.signal_connect_index((IndexSignal*) ((byte*) Module1.SignalManage() + 112), funcptr);
@@ -52,28 +43,19 @@ public class TDelegateSignalBinding : IDisposable
 
     public unsafe void connectChangeView(signal_frmChange aFunction)
     {
-        IntPtr localPtr;
-        void* funcptr;
-        localPtr = Marshal.GetFunctionPointerForDelegate(aFunction);
-        funcptr = (void*) localPtr;
+        void* funcptr = (void*) Marshal.GetFunctionPointerForDelegate(aFunction);
         Module1.signal_connect_index((IndexSignal*) ((byte*) Module1.SignalManage() + 96), funcptr);
     }
 
     public unsafe void connectDetetctTaskDone(signal_detetctTaskDone aFunction)
     {
-        IntPtr localPtr;
-        void* funcptr;
-        localPtr = Marshal.GetFunctionPointerForDelegate(aFunction);
-        funcptr = (void*) localPtr;
+        void* funcptr = (void*) Marshal.GetFunctionPointerForDelegate(aFunction);
         Module1.signal_connect_common((CommonSignal*) ((byte*) Module1.SignalManage() + 64), funcptr);
     }
 
     public unsafe void connectTargetDetetctTaskDone(signal_targetDetetctTaskDone aFunction)
     {
-        IntPtr localPtr;
-        void* funcptr;
-        localPtr = Marshal.GetFunctionPointerForDelegate(aFunction);
-        funcptr = (void*) localPtr;
+        void* funcptr = (void*) Marshal.GetFunctionPointerForDelegate(aFunction);
         Module1.signal_connect_common((CommonSignal*) ((byte*) Module1.SignalManage() + 80), funcptr);
     }
 
@@ -83,29 +65,20 @@ public class TDelegateSignalBinding : IDisposable
 
     public unsafe void connect_mouseLocate(signal_mouseLocate aFunction)
     {
-        IntPtr localPtr;
-        void* funcptr;
         mMouseLocate = aFunction.Invoke;
-        localPtr = Marshal.GetFunctionPointerForDelegate(mMouseLocate);
-        funcptr = (void*) localPtr;
+        void* funcptr = (void*) Marshal.GetFunctionPointerForDelegate(mMouseLocate);
         Module1.signal_connect_view((ViewSignal*) ((byte*) Module1.SignalManage() + 128), funcptr);
     }
 
     public unsafe void connect_setDetecteROI(signal_setDetecteROI aFunction)
     {
-        IntPtr localPtr;
-        void* funcptr;
-        localPtr = Marshal.GetFunctionPointerForDelegate(aFunction);
-        funcptr = (void*) localPtr;
+        void* funcptr = (void*) Marshal.GetFunctionPointerForDelegate(aFunction);
         Module1.signal_connect_view((ViewSignal*) ((byte*) Module1.SignalManage() + 144), funcptr);
     }
 
     public unsafe void connect_getDetecteROI(signal_getDetecteROI aFunction)
     {
-        IntPtr localPtr;
-        void* funcptr;
-        localPtr = Marshal.GetFunctionPointerForDelegate(aFunction);
-        funcptr = (void*) localPtr;
+        void* funcptr = (void*) Marshal.GetFunctionPointerForDelegate(aFunction);
         // The get and set ROI callbacks use different signal kinds: setters go through view
         // signals, getters through common signals.
         Module1.signal_connect_common((CommonSignal*) ((byte*) Module1.SignalManage() + 192), funcptr);
@@ -113,28 +86,19 @@ public class TDelegateSignalBinding : IDisposable
 
     public unsafe void connect_setEvaluateROI(signal_setEvaluateROI aFunction)
     {
-        IntPtr localPtr;
-        void* funcptr;
-        localPtr = Marshal.GetFunctionPointerForDelegate(aFunction);
-        funcptr = (void*) localPtr;
+        void* funcptr = (void*) Marshal.GetFunctionPointerForDelegate(aFunction);
         Module1.signal_connect_view((ViewSignal*) ((byte*) Module1.SignalManage() + 208), funcptr);
     }
 
     public unsafe void connect_getEvaluateROI(signal_getEvaluateROI aFunction)
     {
-        IntPtr localPtr;
-        void* funcptr;
-        localPtr = Marshal.GetFunctionPointerForDelegate(aFunction);
-        funcptr = (void*) localPtr;
+        void* funcptr = (void*) Marshal.GetFunctionPointerForDelegate(aFunction);
         Module1.signal_connect_common((CommonSignal*) ((byte*) Module1.SignalManage() + 224), funcptr);
     }
 
     public unsafe void connect_setMainForm(signal_setMainForm aFunction)
     {
-        IntPtr localPtr;
-        void* funcptr;
-        localPtr = Marshal.GetFunctionPointerForDelegate(aFunction);
-        funcptr = (void*) localPtr;
+        void* funcptr = (void*) Marshal.GetFunctionPointerForDelegate(aFunction);
         // Offset 288 sits between 272 and 304, so slot order in the native layout does not follow
         // method order here.
         Module1.signal_connect_view((ViewSignal*) ((byte*) Module1.SignalManage() + 288), funcptr);
@@ -142,100 +106,67 @@ public class TDelegateSignalBinding : IDisposable
 
     public unsafe void connect_closeExe(signal_closeExe aFunction)
     {
-        IntPtr localPtr;
-        void* funcptr;
-        localPtr = Marshal.GetFunctionPointerForDelegate(aFunction);
-        funcptr = (void*) localPtr;
+        void* funcptr = (void*) Marshal.GetFunctionPointerForDelegate(aFunction);
         Module1.signal_connect_common((CommonSignal*) ((byte*) Module1.SignalManage() + 240), funcptr);
     }
 
     public unsafe void connect_setLogFrmVisible(signal_setLogFrmVisible aFunction)
     {
-        IntPtr localPtr;
-        void* funcptr;
-        localPtr = Marshal.GetFunctionPointerForDelegate(aFunction);
-        funcptr = (void*) localPtr;
+        void* funcptr = (void*) Marshal.GetFunctionPointerForDelegate(aFunction);
         Module1.signal_connect_view((ViewSignal*) ((byte*) Module1.SignalManage() + 256), funcptr);
     }
 
     public unsafe void connect_setCameraInfoVisible(signal_setCameraInfoVisible aFunction)
     {
-        IntPtr localPtr;
-        void* funcptr;
-        localPtr = Marshal.GetFunctionPointerForDelegate(aFunction);
-        funcptr = (void*) localPtr;
+        void* funcptr = (void*) Marshal.GetFunctionPointerForDelegate(aFunction);
         Module1.signal_connect_view((ViewSignal*) ((byte*) Module1.SignalManage() + 272), funcptr);
     }
 
     public unsafe void connect_setCrossLineVisible(signal_setCrossLineVisible aFunction)
     {
-        IntPtr localPtr;
-        void* funcptr;
-        localPtr = Marshal.GetFunctionPointerForDelegate(aFunction);
-        funcptr = (void*) localPtr;
+        void* funcptr = (void*) Marshal.GetFunctionPointerForDelegate(aFunction);
         Module1.signal_connect_view((ViewSignal*) ((byte*) Module1.SignalManage() + 304), funcptr);
     }
 
     public unsafe void connect_getModel(signal_getModel aFunction)
     {
-        IntPtr localPtr;
-        void* funcptr;
-        localPtr = Marshal.GetFunctionPointerForDelegate(aFunction);
-        funcptr = (void*) localPtr;
+        void* funcptr = (void*) Marshal.GetFunctionPointerForDelegate(aFunction);
         Module1.signal_connect_common((CommonSignal*) ((byte*) Module1.SignalManage() + 320), funcptr);
     }
 
     public unsafe void connect_modifyModel(signal_modifyModel aFunction)
     {
-        IntPtr localPtr;
-        void* funcptr;
-        localPtr = Marshal.GetFunctionPointerForDelegate(aFunction);
-        funcptr = (void*) localPtr;
+        void* funcptr = (void*) Marshal.GetFunctionPointerForDelegate(aFunction);
         Module1.signal_connect_index((IndexSignal*) ((byte*) Module1.SignalManage() + 336), funcptr);
     }
 
     public unsafe void connect_deleteModel(signal_deleteModel aFunction)
     {
-        IntPtr localPtr;
-        void* funcptr;
-        localPtr = Marshal.GetFunctionPointerForDelegate(aFunction);
-        funcptr = (void*) localPtr;
+        void* funcptr = (void*) Marshal.GetFunctionPointerForDelegate(aFunction);
         Module1.signal_connect_index((IndexSignal*) ((byte*) Module1.SignalManage() + 352), funcptr);
     }
 
     public unsafe void connect_deleteAllModel(signal_deleteAllModel aFunction)
     {
-        IntPtr localPtr;
-        void* funcptr;
-        localPtr = Marshal.GetFunctionPointerForDelegate(aFunction);
-        funcptr = (void*) localPtr;
+        void* funcptr = (void*) Marshal.GetFunctionPointerForDelegate(aFunction);
         Module1.signal_connect_common((CommonSignal*) ((byte*) Module1.SignalManage() + 368), funcptr);
     }
 
     public unsafe void connect_addMemoryModel(signal_addMemoryModel aFunction)
     {
-        IntPtr localPtr;
-        void* funcptr;
-        localPtr = Marshal.GetFunctionPointerForDelegate(aFunction);
-        funcptr = (void*) localPtr;
+        void* funcptr = (void*) Marshal.GetFunctionPointerForDelegate(aFunction);
         Module1.signal_connect_index((IndexSignal*) ((byte*) Module1.SignalManage() + 384), funcptr);
     }
 
     public unsafe void connect_reconnectCamera(signal_reconnectCamera aFunction)
     {
-        IntPtr localPtr;
-        void* funcptr;
-        localPtr = Marshal.GetFunctionPointerForDelegate(aFunction);
-        funcptr = (void*) localPtr;
+        void* funcptr = (void*) Marshal.GetFunctionPointerForDelegate(aFunction);
         Module1.signal_connect_common((CommonSignal*) ((byte*) Module1.SignalManage() + 400), funcptr);
     }
 
     public unsafe void connect_calibrateCameraDone(signal_calibrateCameraDone aFunction)
     {
-        IntPtr localPtr;
-        void* funcptr;
-        localPtr = Marshal.GetFunctionPointerForDelegate(aFunction);
-        funcptr = (void*) localPtr;
+        void* funcptr = (void*) Marshal.GetFunctionPointerForDelegate(aFunction);
         Module1.signal_connect_index((IndexSignal*) ((byte*) Module1.SignalManage() + 416), funcptr);
     }
 
