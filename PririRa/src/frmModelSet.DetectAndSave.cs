@@ -588,7 +588,7 @@ namespace PririRa
         {
 
 
-            Common.frmChange.Invoke(0);
+            Common.frmChange.Invoke((int)TfrmType.eMainView);
             if (Common.IsOpenedByProcess)
             {
                 Common.VisionSystem.replyEditModelDone(false);
@@ -616,7 +616,7 @@ namespace PririRa
         {
             if (closeEvent())
             {
-                Common.frmChange.Invoke(0);
+                Common.frmChange.Invoke((int)TfrmType.eMainView);
 
                 if (Common.IsOpenedByProcess)
                 {

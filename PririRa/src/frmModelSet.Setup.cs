@@ -238,7 +238,7 @@ namespace PririRa
         {
             // Notifies the host with code 1 before any fields change; the meaning of the code is
             // defined by the delegate's subscriber.
-            Common.frmChange.Invoke(1);
+            Common.frmChange.Invoke((int)TfrmType.eModelSetView);
             mFFormState = aType;
             mFModel = aModel;
             // mFLastmodel gets the same reference as mFModel, not a copy, so edits made through
