@@ -26,22 +26,21 @@ public class TCommandParser
 	}
 	public bool isSet(string key)
 	{
-		int num = 0;
+		int matchCount = 0;
 		// The loop stops before the last argument, so a key given last counts as unset; it has no
 		// value after it for getValue to return.
 		for (int i = 0; i < mArgs.Count() - 1; i++)
 		{
-			string text = this.mArgs[i];
+			string arg = this.mArgs[i];
 			// Matching is by substring, so a key also matches longer switches that contain it.
-			int num2 = text.IndexOf(key);
-			if (num2 != -1)
+			if (arg.IndexOf(key) != -1)
 			{
-				num++;
+				matchCount++;
 			}
 		}
 		// True only when exactly one argument matches; a repeated or overlapping key makes the
 		// switch count as unset.
-		if (num == 1)
+		if (matchCount == 1)
 		{
 			return true;
 		}
@@ -61,9 +60,8 @@ public class TCommandParser
 		}
 		for (int i = 0; i < mArgs.Count() - 1; i++)
 		{
-			string text = this.mArgs[i];
-			int num = text.IndexOf(key);
-			if (num != -1)
+			string arg = this.mArgs[i];
+			if (arg.IndexOf(key) != -1)
 			{
 				return this.mArgs[i + 1];
 			}
@@ -89,11 +87,11 @@ public static class bcs
 		aMsg = "";
 		// -1 is the "no message" marker; the result is true only when the native call changed it.
 		type = -1;
-		int num = -1;
+		int nativeType = -1;
 		unsafe
 		{
-			aMsg = csUse.APPgetMessage(&num);
-			type = num;
+			aMsg = csUse.APPgetMessage(&nativeType);
+			type = nativeType;
 		}
 		return type != -1;
 	}
@@ -106,38 +104,33 @@ public static class bcs
 	{
 		if (type == 0)
 		{
-			string text = "(" + DateTime.Now.ToString("yyyy-MM-dd") + " " + DateTime.Now.ToString("hh:mm:ss") + ")";
-			return text;
+			return "(" + DateTime.Now.ToString("yyyy-MM-dd") + " " + DateTime.Now.ToString("hh:mm:ss") + ")";
 		}
 		else if (type == 1)
 		{
-			string text = DateTime.Now.ToString("yyyy-MM-dd") + "-" + DateTime.Now.ToString("hh-mm-ss");
-			return text;
+			return DateTime.Now.ToString("yyyy-MM-dd") + "-" + DateTime.Now.ToString("hh-mm-ss");
 		}
 		else if (type == 2)
 		{
-			string text = DateTime.Now.ToString("yyyy");
-			text += DateTime.Now.ToString("MM");
-			text += DateTime.Now.ToString("dd");
-			text += DateTime.Now.ToString("hh");
-			text += DateTime.Now.ToString("mm");
-			text += DateTime.Now.ToString("ss");
-			return text;
+			string time = DateTime.Now.ToString("yyyy");
+			time += DateTime.Now.ToString("MM");
+			time += DateTime.Now.ToString("dd");
+			time += DateTime.Now.ToString("hh");
+			time += DateTime.Now.ToString("mm");
+			time += DateTime.Now.ToString("ss");
+			return time;
 		}
 		else if (type == 3)
 		{
-			string text = System.DateTime.Now.ToString("yyyy");
-			return text;
+			return System.DateTime.Now.ToString("yyyy");
 		}
 		else if (type == 4)
 		{
-			string text = System.DateTime.Now.ToString("MM");
-			return text;
+			return System.DateTime.Now.ToString("MM");
 		}
 		else if (type == 5)
 		{
-			string text = System.DateTime.Now.ToString("dd");
-			return text;
+			return System.DateTime.Now.ToString("dd");
 		}
 		string _time = DateTime.Now.ToString("hh-mm-ss");
 		return _time;
@@ -150,18 +143,15 @@ public static class bcs
 	public static List<string> getFileList(string path, string suffix, bool needSubDir = false)
 	{
 		List<string> result = new List<string>();
-		bool flag = Directory.Exists(path);
-		if (flag)
+		if (Directory.Exists(path))
 		{
 			string[] files = Directory.GetFiles(path);
 			for (int i = 0; i < files.Count(); i++)
 			{
-				bool flag2 = suffix != "";
-				if (flag2)
+				if (suffix != "")
 				{
 					string extension = System.IO.Path.GetExtension(files[i]);
-					bool flag3 = suffix == extension;
-					if (flag3)
+					if (suffix == extension)
 					{
 						result.Add(files[i]);
 					}
@@ -171,8 +161,7 @@ public static class bcs
 					result.Add(files[i]);
 				}
 			}
-			bool flag4 = needSubDir;
-			if (flag4)
+			if (needSubDir)
 			{
 				string[] directories = Directory.GetDirectories(path);
 				for (int i = 0; i < directories.Count(); i++)
@@ -192,9 +181,8 @@ public static class bcs
 	}
 	public static bool OpenProcess(string pathName)
 	{
-		bool flag = !System.IO.File.Exists(pathName);
 		bool result;
-		if (flag)
+		if (!System.IO.File.Exists(pathName))
 		{
 			result = false;
 		}
@@ -213,8 +201,7 @@ public static class bcs
 		Process[] processesByName = Process.GetProcessesByName(processName);
 		foreach (Process process in processesByName)
 		{
-			bool flag = !process.HasExited;
-			if (flag)
+			if (!process.HasExited)
 			{
 				process.Kill();
 				process.WaitForExit();
@@ -228,15 +215,13 @@ public static class bcs
 	public static decimal CheckControlValue(double aValue, NumericUpDown aControl)
 	{
 		decimal result;
-		bool flag = aControl.Minimum > (decimal)aValue;
-		if (flag)
+		if (aControl.Minimum > (decimal)aValue)
 		{
 			result = aControl.Minimum;
 		}
 		else
 		{
-			bool flag2 = aControl.Maximum < (decimal)aValue;
-			if (flag2)
+			if (aControl.Maximum < (decimal)aValue)
 			{
 				result = aControl.Maximum;
 			}
@@ -249,17 +234,15 @@ public static class bcs
 	}
 	public static bool CheckControlValue(int aValue, ComboBox aControl)
 	{
-		bool flag = aControl.Items.Count == 0;
 		bool result;
-		if (flag)
+		if (aControl.Items.Count == 0)
 		{
 			result = false;
 		}
 		else
 		{
 			// Returns true for values up to and including Items.Count.
-			bool flag2 = aControl.Items.Count < aValue;
-			if (flag2)
+			if (aControl.Items.Count < aValue)
 			{
 				result = false;
 			}
@@ -276,34 +259,31 @@ public static class bcs
 	/// </summary>
 	public static void SetMouseWheelDisable(object aFatherControl = null)
 	{
-		bool flag = !(aFatherControl is Control);
-		if (flag)
+		if (!(aFatherControl is Control))
 		{
 			return;
 		}
-		foreach (object obj in ((Control)aFatherControl).Controls)
+		foreach (object child in ((Control)aFatherControl).Controls)
 		{
-			bool flag2 = obj is NumericUpDown;
-			if (flag2)
+			if (child is NumericUpDown)
 			{
-				((NumericUpDown)obj).MouseWheel += delegate (object sender, MouseEventArgs e)
+				((NumericUpDown)child).MouseWheel += delegate (object sender, MouseEventArgs e)
 				{
 					((HandledMouseEventArgs)e).Handled = true;
 				};
 			}
 			else
 			{
-				bool flag3 = obj is ComboBox;
-				if (flag3)
+				if (child is ComboBox)
 				{
-					((ComboBox)obj).MouseWheel += delegate (object sender, MouseEventArgs e)
+					((ComboBox)child).MouseWheel += delegate (object sender, MouseEventArgs e)
 					{
 						((HandledMouseEventArgs)e).Handled = true;
 					};
 				}
 				else
 				{
-					bcs.SetMouseWheelDisable(obj);
+					bcs.SetMouseWheelDisable(child);
 				}
 			}
 		}
@@ -314,8 +294,7 @@ public static class bcs
 	/// </summary>
 	public static void compressFilesAndFolders(string destinationZipPath, string[] aFolderPaths = null, string[] aFilePaths = null)
 	{
-		bool flag = System.IO.Path.GetExtension(destinationZipPath) != ".zip";
-		if (!flag)
+		if (System.IO.Path.GetExtension(destinationZipPath) == ".zip")
 		{
 			try
 			{
@@ -324,59 +303,52 @@ public static class bcs
 					// This staging folder is relative to the current directory and is deleted
 					// before and after use.
 					string offsetFolder = "tmpCompress";
-					bool flag2 = Directory.Exists(offsetFolder);
-					if (flag2)
+					if (Directory.Exists(offsetFolder))
 					{
 						Directory.Delete(offsetFolder, true);
 					}
-					bool flag3 = aFilePaths != null;
-					if (flag3)
+					if (aFilePaths != null)
 					{
-						foreach (string text in aFilePaths)
+						foreach (string filePath in aFilePaths)
 						{
-							bool flag4 = !File.Exists(text);
-							if (!flag4)
+							if (File.Exists(filePath))
 							{
-								string text2 = System.IO.Path.GetFileName(text);
-								string text3 = offsetFolder + System.IO.Path.DirectorySeparatorChar.ToString() + text2;
-								Directory.CreateDirectory(System.IO.Path.GetDirectoryName(text3));
-								File.Copy(text, text3);
+								string entryName = System.IO.Path.GetFileName(filePath);
+								string stagedPath = offsetFolder + System.IO.Path.DirectorySeparatorChar.ToString() + entryName;
+								Directory.CreateDirectory(System.IO.Path.GetDirectoryName(stagedPath));
+								File.Copy(filePath, stagedPath);
 								// Loose files go in at the archive root under their file name
 								// only, so two files with the same name collide.
-								zipArchive.CreateEntryFromFile(text, text2);
+								zipArchive.CreateEntryFromFile(filePath, entryName);
 							}
 						}
 					}
-					bool flag5 = aFolderPaths != null;
-					if (flag5)
+					if (aFolderPaths != null)
 					{
-						foreach (string text4 in aFolderPaths)
+						foreach (string folderPath in aFolderPaths)
 						{
-							bool flag6 = !Directory.Exists(text4);
-							if (!flag6)
+							if (Directory.Exists(folderPath))
 							{
-								string text5 = System.IO.Path.GetFileName(text4);
-								string text6 = text5 + System.IO.Path.DirectorySeparatorChar.ToString();
-								foreach (string text7 in Directory.GetFiles(text4, "*", SearchOption.AllDirectories))
+								string folderName = System.IO.Path.GetFileName(folderPath);
+								string entryPrefix = folderName + System.IO.Path.DirectorySeparatorChar.ToString();
+								foreach (string folderFile in Directory.GetFiles(folderPath, "*", SearchOption.AllDirectories))
 								{
-									bool flag7 = !File.Exists(text7);
-									if (!flag7)
+									if (File.Exists(folderFile))
 									{
 										// The +1 skips the separator after the folder path, so
 										// entries become "folder\sub\file".
-										string arg = text7.Substring(text4.Length + 1);
-										string fileName = text6 + arg;
-										string text8 = offsetFolder + System.IO.Path.DirectorySeparatorChar.ToString() + arg;
-										Directory.CreateDirectory(System.IO.Path.GetDirectoryName(text8));
-										File.Copy(text7, text8, true);
-										zipArchive.CreateEntryFromFile(text8, fileName);
+										string relativePath = folderFile.Substring(folderPath.Length + 1);
+										string fileName = entryPrefix + relativePath;
+										string stagedFile = offsetFolder + System.IO.Path.DirectorySeparatorChar.ToString() + relativePath;
+										Directory.CreateDirectory(System.IO.Path.GetDirectoryName(stagedFile));
+										File.Copy(folderFile, stagedFile, true);
+										zipArchive.CreateEntryFromFile(stagedFile, fileName);
 									}
 								}
 							}
 						}
 					}
-					bool flag8 = Directory.Exists(offsetFolder);
-					if (flag8)
+					if (Directory.Exists(offsetFolder))
 					{
 						Directory.Delete(offsetFolder, true);
 					}
@@ -398,21 +370,18 @@ public static class bcs
 	public static void clearEvents(object aObj, string aEventType)
 	{
 		PropertyInfo property = aObj.GetType().GetProperty("Events", BindingFlags.Instance | BindingFlags.NonPublic);
-		bool flag = property == null;
-		if (!flag)
+		if (property != null)
 		{
 			EventHandlerList eventHandlerList = (EventHandlerList)property.GetValue(aObj, null);
 			FieldInfo field = typeof(Control).GetField(aEventType, BindingFlags.Static | BindingFlags.NonPublic);
-			bool flag2 = field == null;
-			if (!flag2)
+			if (field != null)
 			{
-				Delegate @delegate = eventHandlerList[field.GetValue(aObj)];
-				bool flag3 = @delegate != null;
-				if (flag3)
+				Delegate handlers = eventHandlerList[field.GetValue(aObj)];
+				if (handlers != null)
 				{
-					foreach (Delegate delegate2 in @delegate.GetInvocationList())
+					foreach (Delegate handler in handlers.GetInvocationList())
 					{
-						eventHandlerList.RemoveHandler(field.GetValue(null), delegate2);
+						eventHandlerList.RemoveHandler(field.GetValue(null), handler);
 					}
 				}
 			}
@@ -446,9 +415,8 @@ public static class bcs
 	}
 	public static bool isInPolygonContour(List<PointF> aPoints, PointF aSrcP)
 	{
-		bool flag = aPoints.Count == 0;
 		bool result;
-		if (flag)
+		if (aPoints.Count == 0)
 		{
 			result = false;
 		}
@@ -460,25 +428,23 @@ public static class bcs
 			int count = aPoints.Count;
 			// The ray runs right from the point to 10 units past the rightmost vertex, so it
 			// always ends outside the polygon.
-			float num = aPoints.Max((PointF p) => p.X);
-			num += 10f;
-			int num2 = 0;
+			float rayEndX = aPoints.Max((PointF p) => p.X);
+			rayEndX += 10f;
+			int crossings = 0;
 			for (int i = 0; i < aPoints.Count(); i++)
 			{
-				PointF p2 = default(PointF);
-				p2.X = num;
-				p2.Y = aSrcP.Y;
+				PointF rayEnd = default(PointF);
+				rayEnd.X = rayEndX;
+				rayEnd.Y = aSrcP.Y;
 				// The modulo closes the contour by joining the last vertex to the first.
-				bool flag2 = bcs.judge(point, p2, aPoints[i], aPoints[(i + 1) % count]);
-				if (flag2)
+				if (bcs.judge(point, rayEnd, aPoints[i], aPoints[(i + 1) % count]))
 				{
-					num2++;
+					crossings++;
 				}
 			}
 			// An odd crossing count means inside. A ray through a vertex meets both edges there
 			// and can flip the result.
-			bool flag3 = num2 % 2 == 0;
-			if (flag3)
+			if (crossings % 2 == 0)
 			{
 				result = false;
 			}
@@ -746,8 +712,7 @@ class bcsHTTPServer
 				try
 				{
 					byte[] buffer = new byte[mBufferSize];
-					System.Net.Sockets.SocketFlags flag = System.Net.Sockets.SocketFlags.None;
-					int len = mSocket.Receive(buffer, flag);
+					int len = mSocket.Receive(buffer, System.Net.Sockets.SocketFlags.None);
 					if (len == 0)
 					{
 						mSocket.Close();
@@ -758,8 +723,7 @@ class bcsHTTPServer
 
 					string reStr = "";
 
-					bool flag1 = dealHttpStr(tmpStr, ref reStr);
-					if (!flag1)
+					if (!dealHttpStr(tmpStr, ref reStr))
 					{
 						bcs.appShowMessage("非http 通信" + tmpStr, 1);
 						continue;
