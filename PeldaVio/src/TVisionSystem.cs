@@ -86,11 +86,11 @@ public class TVisionSystem : IDisposable
         {
             return false;
         }
-        bool flag = Module1.camDevice_is_cam_connected(*((int*) Module1.CamDeviceManager() + aCamIdx));
+        bool connected = Module1.camDevice_is_cam_connected(*((int*) Module1.CamDeviceManager() + aCamIdx));
         // Keeps this object alive until the native call returns, so finalisation cannot run
         // part-way through.
         GC.KeepAlive(this);
-        return flag;
+        return connected;
     }
 
     public unsafe void openCamera(int aCamIdx)
@@ -186,9 +186,9 @@ public class TVisionSystem : IDisposable
         {
             return false;
         }
-        bool flag = Module1.camDevice_get_get_img_enable(*((int*) Module1.CamDeviceManager() + aCamIdx));
+        bool enabled = Module1.camDevice_get_get_img_enable(*((int*) Module1.CamDeviceManager() + aCamIdx));
         GC.KeepAlive(this);
-        return flag;
+        return enabled;
     }
 
     public unsafe void setImgFps(int aTargetFps, int aCamIdx)
@@ -211,9 +211,9 @@ public class TVisionSystem : IDisposable
         }
         // The native fps value is truncated to int, and 0 is returned when the system is not
         // initialised or the device is missing.
-        int num = (int) Module1.camDevice_get_actual_img_fps(*((int*) Module1.CamDeviceManager() + aCamIdx));
+        int fps = (int) Module1.camDevice_get_actual_img_fps(*((int*) Module1.CamDeviceManager() + aCamIdx));
         GC.KeepAlive(this);
-        return num;
+        return fps;
     }
 
     public unsafe void setLowPixelScale(int aLowPixelScale, int aCamIdx, [MarshalAs(UnmanagedType.U1)] bool aIsAutoLowPixel)
