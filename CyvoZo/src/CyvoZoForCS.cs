@@ -668,7 +668,7 @@ class bcsHTTPServer
 			mSocket = aSocket;
 			// The client's remote port is its id; sendData picks the connection by this number.
 			// It is set before the receive thread starts, which hands it to the callback.
-			mPort = (int)((System.Net.IPEndPoint)mSocket.RemoteEndPoint).Port;
+			mPort = ((System.Net.IPEndPoint)mSocket.RemoteEndPoint).Port;
 			mReceiveThread = new System.Threading.Thread(doReceiveWork);
 			mReceiveThread.IsBackground = true;
 			mReceiveThread.Start();
@@ -862,7 +862,7 @@ class bcsHTTPServer
 	}
 	public void setGetCleintStrSlot(getCleintStrSlot aGetCleintStrSlot)
 	{
-		TReceiveThread.getCleintStr = (getCleintStrSlot)aGetCleintStrSlot;
+		TReceiveThread.getCleintStr = aGetCleintStrSlot;
 	}
 	public System.Net.IPAddress IPAdress { get => mIPAdress; set => mIPAdress = value; }
 	public int IPcom { get => mIPort; set => mIPort = value; }
