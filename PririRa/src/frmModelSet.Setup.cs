@@ -236,8 +236,7 @@ namespace PririRa
         /// </summary>
         public void ShowForm(TModelCSharp aModel, TModelSetFormState aType, int aCamIdx)
         {
-            // Notifies the host with code 1 before any fields change; the meaning of the code is
-            // defined by the delegate's subscriber.
+            // The main window switches to the editor before any fields change.
             Common.frmChange.Invoke((int)TfrmType.eModelSetView);
             mFFormState = aType;
             mFModel = aModel;
