@@ -463,12 +463,13 @@ namespace CyvoZo
             mScottPlotStaticData.mScatterPlots = new ScatterPlot[channelCount];
             for (int i = 0; i < channelCount; i++)
             {
-                // A length mismatch returns partway through, so earlier channels are already added
-                // and the later entries of mScatterPlots stay null. Handlers that loop over the
-                // array will then meet those nulls.
+                // A length mismatch returns partway through, so earlier channels are already added;
+                // mScatterPlots is cut to those channels so that handlers that loop over the array
+                // meet no empty entries.
                 if (aX[i].Length != aY[i].Length)
                 {
                     MessageBox.Show("请保证输入的散点图中X轴与Y轴数据点的数量相等", "报错", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    Array.Resize(ref mScottPlotStaticData.mScatterPlots, i);
                     return;
                 }
                 mScottPlotStaticData.mScatterPlots[i] = mFormsPlotStatic.Plot.AddScatter(aX[i], aY[i], null, 1f, 5f, MarkerShape.filledCircle, LineStyle.Solid, aChannelName[i]);

@@ -802,9 +802,9 @@ namespace PririRa
 
         /// <summary>
         /// Pins the process to the lowest cores with a bit mask, one bit per core: 1 is core 0, 3
-        /// is cores 0 and 1, 7 is cores 0 to 2, 15 is cores 0 to 3. Only usage 30 and 60 and 3 to 8
-        /// processors are handled. Any other usage or core count leaves the affinity as it was, so
-        /// on a 2-core or 12-core machine this call changes nothing.
+        /// is cores 0 and 1, 7 is cores 0 to 2, 15 is cores 0 to 3. Usage 30 and 60 pin 3 to 8
+        /// processors by the table below and more than 8 to that share of the cores; any other
+        /// usage frees all cores again. On a 1- or 2-core machine 30 and 60 change nothing.
         /// </summary>
         private static void SetProcessorAffinity(Process process, int processorCount,int aUsage)
         {
@@ -824,6 +824,10 @@ namespace PririRa
                 {
                     process.ProcessorAffinity = (IntPtr)7; //core 0+1+2
                 }
+                else if (processorCount > 8)
+                {
+                    process.ProcessorAffinity = (IntPtr)((1L << (processorCount * 30 / 100)) - 1); //the lowest 30% of the cores
+                }
             }
             else if(aUsage == 60)
             {
@@ -839,13 +843,20 @@ namespace PririRa
                 {
                     process.ProcessorAffinity = (IntPtr)15; //core 0+1+2+3
                 }
+                else if (processorCount > 8)
+                {
+                    process.ProcessorAffinity = (IntPtr)((1L << (processorCount * 60 / 100)) - 1); //the lowest 60% of the cores
+                }
+            }
+            else
+            {
+                process.ProcessorAffinity = (IntPtr)((1L << processorCount) - 1); //all cores
             }
         }
 
         /// <summary>
         /// Shows the low-limit message only for 30 and the high-limit message for every other
-        /// value, while SetProcessorAffinity acts only on 30 and 60. Any other value shows the high
-        /// message and leaves the affinity unchanged.
+        /// value; SetProcessorAffinity limits the cores for 30 and 60 and frees them for any other.
         /// </summary>
         private void AppCPULimit(int cpuStatus)
         {

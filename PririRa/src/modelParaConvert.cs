@@ -98,43 +98,43 @@ namespace PririRa
             }
             else if (aMarkType == 5)
             {
-                return TModelTypeCSharp.eCircles;
+                return TModelTypeCSharp.eGenericCorner;
             }
             else if (aMarkType == 6)
             {
-                return TModelTypeCSharp.eLine;
+                return TModelTypeCSharp.eCircles;
             }
             else if (aMarkType == 7)
             {
-                return TModelTypeCSharp.eRect;
+                return TModelTypeCSharp.eLine;
             }
             else if (aMarkType == 8)
             {
-                return TModelTypeCSharp.e12LinesCross;
+                return TModelTypeCSharp.eRect;
             }
             else if (aMarkType == 9)
             {
-                return TModelTypeCSharp.eTMark;
+                return TModelTypeCSharp.e12LinesCross;
             }
             else if (aMarkType == 10)
             {
-                return TModelTypeCSharp.eArc;
+                return TModelTypeCSharp.eTMark;
             }
             else if (aMarkType == 11)
             {
-                return TModelTypeCSharp.eQRCode;
+                return TModelTypeCSharp.eArc;
             }
             else if (aMarkType == 12)
             {
-                return TModelTypeCSharp.eLaserCode;
+                return TModelTypeCSharp.eQRCode;
             }
             else if (aMarkType == 13)
             {
-                return TModelTypeCSharp.eRaceTrack;
+                return TModelTypeCSharp.eLaserCode;
             }
             else if (aMarkType == 14)
             {
-                return TModelTypeCSharp.eGenericCorner;
+                return TModelTypeCSharp.eRaceTrack;
             }
             else
                 return TModelTypeCSharp.eCircle;

@@ -218,6 +218,11 @@ public class PlotTests
             plot.createScatter(new List<double[]> { x }, new List<double[]> { spike }, new List<string> { "s" });
             Assert.True(double.IsNaN(spike[5]));
             Assert.True(plot.mFormsPlotStatic.Plot.GetAxisLimits().YMax < 13);
+            // a later channel with fewer Y than X values is refused; the channel before it stays and can be styled and clicked
+            Assert.Contains(Dialogs(() => plot.createScatter(new List<double[]> { x, x }, new List<double[]> { y0, new double[5] }, Names)), m => m.Contains("数据点的数量相等"));
+            new TScottPlotFunction().setLine(plot, 0, Color.Magenta, LineStyle.Solid, 1);
+            Mouse(plot.mFormsPlotStatic, "MouseUp", 50, 50, MouseButtons.Left);
+            Assert.True(Pixels(plot.mFormsPlotStatic, Color.Magenta) > 50);
         }
     }
 

@@ -120,6 +120,9 @@ public class MarkJobsTests
         type.SelectedIndex = 5; // generic corner
         Assert.Equal((int)TFeatureColorCSharp.eBlack, Common.UserConfig.markColor);
         type.SelectedIndex = was;
+        // each list position maps back to the mark type that it shows
+        for (int i = 0; i < type.Items.Count; i++)
+            Assert.Equal(type.Items[i], modelParaConvert.ModelTypeToStr(modelParaConvert.UIndexToModelType(i)));
     }
 
     [Fact]
